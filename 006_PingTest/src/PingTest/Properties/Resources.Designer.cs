@@ -1,0 +1,43 @@
+namespace PingTest.Properties
+{
+    using System.Reflection;
+    using System.ComponentModel;
+    using System.Resources;
+
+    internal class Resources
+    {
+        private static System.Resources.ResourceManager _resMgr;
+        private static System.Globalization.CultureInfo _resCulture;
+
+        internal Resources()
+        {
+        }
+
+        [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
+        public static System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if ((_resMgr == null))
+                {
+                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager("PingTest.Properties.Resources", typeof(Resources).Assembly);
+                    _resMgr = temp;
+                }
+                return _resMgr;
+            }
+        }
+
+        [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
+        public static System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return _resCulture;
+            }
+            set
+            {
+                _resCulture = value;
+            }
+        }
+    }
+}

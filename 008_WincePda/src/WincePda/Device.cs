@@ -1,0 +1,10 @@
+/*
+ * Model and language enums; default DeviceType is UnKown, default LanguageType is CN.
+ */
+namespace WincePda
+{
+    public enum DeviceType { UnKown, C2000, C5000, C3000 };
+
+    public enum LanguageType { CN, EN, Unknown };
+
+}//end of namespace
