@@ -1,0 +1,56 @@
+#!/usr/bin/env bash
+# Builds and starts the programs on this machine, standing in for the handheld (see README):
+#   ./run.sh test       build everything and run the tests
+#   ./run.sh launcher   start the launcher (AppCenter)
+#   ./run.sh ping       start the Ping tool (006)
+#   ./run.sh pingtest   start the second Ping tool (007)
+set -euo pipefail
+repo=$(cd "$(dirname "$0")" && pwd)
+run="$repo/.run"
+cfg=Debug
+
+# --- the handheld's run environment (NOTES section 3) ---
+export MONO_IOMAP=all
+export PDA_DEVICE_DIR="${PDA_DEVICE_DIR:-$run/device}"
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
+export STANDIN_PORT="${STANDIN_PORT:-18080}"
+mkdir -p "$run" "$PDA_DEVICE_DIR" "/Flash Disk/AppCenter" "/Flash Disk/App_EN" /Windows/StartUp /SysDisk/StartUp
+[ -e "/file:" ] || ln -s / "/file:"
+# the device's state and registry start from the seeds in stubs/ unless a run already has them
+[ -e "$MONO_REGISTRY_PATH/LocalMachine" ] || cp -r "$repo/stubs/registry/." "$MONO_REGISTRY_PATH/" 2>/dev/null || mkdir -p "$MONO_REGISTRY_PATH"
+[ -d "$repo/stubs/device" ] && cp -rn "$repo/stubs/device/." "$PDA_DEVICE_DIR/"
+
+build() { dotnet build "$repo/tests/tests.csproj" -c $cfg -nologo -v q "$@"; }
+
+deploy_ping() {
+  cp "$repo/006_PingTest/bin/$cfg/net48/"{Ping.exe,Ping.exe.config,OpenNETCF.Net.dll,libcoredll.so} "/Flash Disk/App_EN/"
+}
+
+standin_server() {
+  local exe="$repo/stubs/server/bin/$cfg/net48/StandInServer.exe"
+  if [ -f "$exe" ] && ! (exec 3<>"/dev/tcp/127.0.0.1/$STANDIN_PORT") 2>/dev/null; then
+    mono "$exe" "$STANDIN_PORT" "$run/server" >"$run/server.log" 2>&1 &
+    server_pid=$!
+    for _ in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$STANDIN_PORT") 2>/dev/null && break; sleep 0.1; done
+  fi
+  export http_proxy="http://127.0.0.1:$STANDIN_PORT"
+}
+
+case "${1:-}" in
+  test)
+    build
+    rm -rf "$PDA_DEVICE_DIR" "$MONO_REGISTRY_PATH" "$run/server" && exec "$0" test-run "${@:2}" ;;
+  test-run)
+    deploy_ping; standin_server
+    trap '[ -n "${server_pid:-}" ] && kill $server_pid' EXIT
+    runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+    cd / && xvfb-run -a mono "$runner" "$repo/tests/bin/$cfg/net48/tests.dll" -noshadow -noappdomain -parallel none "${@:2}" ;;
+  launcher)
+    build; deploy_ping; standin_server
+    cd / && exec mono "$repo/launcher/bin/$cfg/net48/C5000W_Test_DotNet.exe" ;;
+  ping)
+    build; cd / && exec mono "$repo/006_PingTest/bin/$cfg/net48/Ping.exe" ;;
+  pingtest)
+    build; cd / && exec mono "$repo/007_PingTest/bin/$cfg/net48/PingTest.exe" ;;
+  *) sed -n '2,7p' "$0"; exit 2 ;;
+esac
