@@ -1,0 +1,132 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    public class SerialWifiBackLightTests
+    {
+        static string Device(string name)
+        {
+            return Path.Combine(Environment.GetEnvironmentVariable("PDA_DEVICE_DIR"), name);
+        }
+
+        /// <summary>A socat pty pair: the handheld's port (a name in the working directory /) and the peer's end.</summary>
+        static Process Ptys(string com, string peer)
+        {
+            var p = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=/" + com + " pty,raw,echo=0,link=" + peer) { UseShellExecute = false });
+            Assert.True(Ui.Until(() => File.Exists("/" + com) && File.Exists(peer), 5000));
+            return p;
+        }
+
+        /// <summary>Chooses the settings in SerialSetForm by their texts and confirms.</summary>
+        static Func<Form, bool> Settings(params string[] texts)
+        {
+            return dlg =>
+            {
+                var boxes = new[] { "comboBoxName", "comboBox1", "comboBox2", "comboBox3", "comboBox4" };
+                for (int i = 0; i < boxes.Length; i++) Ui.Get<ComboBox>(dlg, boxes[i]).SelectedItem = texts[i];
+                Ui.Get<Button>(dlg, "buttonOk").PerformClick();
+                return true;
+            };
+        }
+
+        [Fact]
+        public void Serial_sends_to_the_peer_and_shows_what_arrives()
+        {
+            string peer = Device("com2-peer");
+            using (Process socat = Ptys("COM2", peer))
+            using (var f = new WincePda.EN.Serial.SerialForm(true))
+            {
+                try
+                {
+                    f.Show();
+                    Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM2", "9600", "None", "8", "1"));
+                    Ui.Click(f, "btnOpen_Click");
+                    Assert.True(Ui.Get<SerialPort>(f, "port").IsOpen);
+                    using (var other = new FileStream(peer, FileMode.Open, FileAccess.ReadWrite))
+                    {
+                        Ui.Get<TextBox>(f, "txtSend").Text = "hello";
+                        Ui.Click(f, "btnSend_Click");
+                        var buf = new byte[5];
+                        int n = 0;
+                        while (n < 5) n += other.Read(buf, n, 5 - n);
+                        Assert.Equal("hello", System.Text.Encoding.ASCII.GetString(buf));
+                        other.Write(new byte[] { (byte)'o', (byte)'k' }, 0, 2);
+                        other.Flush();
+                        Assert.True(Ui.Until(() => Ui.Text(f, "txtReceive") == "ok", 5000));
+                    }
+                    Ui.Click(f, "btnOpen_Click");
+                    Assert.False(Ui.Get<SerialPort>(f, "port").IsOpen);
+                }
+                finally { socat.Kill(); }
+            }
+        }
+
+        [Fact]
+        public void Serial_settings_map_to_the_port_and_a_missing_port_is_an_error()
+        {
+            string peer = Device("com3-peer");
+            using (Process socat = Ptys("COM3", peer))
+            using (var f = new WincePda.EN.Serial.SerialForm(true))
+            {
+                try
+                {
+                    f.Show();
+                    Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM3", "115200", "Even", "7", "2"));
+                    Ui.Click(f, "btnOpen_Click");
+                    SerialPort port = Ui.Get<SerialPort>(f, "port");
+                    Assert.Equal(new object[] { "COM3", 115200, Parity.Even, 7, StopBits.Two },
+                        new object[] { port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits });
+                    Ui.Click(f, "btnOpen_Click");
+                }
+                finally { socat.Kill(); }
+                // COM4 does not exist: an error is shown instead of a crash
+                Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM4", "9600", "None", "8", "1"));
+                Ui.Run(() => Ui.Click(f, "btnOpen_Click"));
+                Assert.StartsWith("Open port failed", Ui.LastMessage);
+            }
+        }
+
+        [Fact]
+        public void Wifi_module_signal_and_connect_refusal()
+        {
+            File.WriteAllText(Device("wifi_signal"), "-52");
+            using (var f = new WincePda.EN.WIFI.FmWIFI())
+            {
+                f.Show();
+                Assert.Equal("MAC: 001122334455", Ui.Text(f, "labelMac"));
+                Ui.Click(f, "btnOn_Click");
+                Ui.Click(f, "btnSignal_Click");
+                Assert.Equal("Signal: -52", Ui.Text(f, "labelStatus"));
+                Ui.Get<TextBox>(f, "txtSSID").Text = "Workshop";
+                Ui.Click(f, "btnConnect_Click"); // no key: refused before the driver is called
+                Assert.Equal("Connect failed", Ui.Text(f, "labelStatus"));
+                Assert.False(File.Exists(Device("wifi_ssid")));
+                Ui.Click(f, "btnOff_Click");
+                Ui.Click(f, "btnSignal_Click");
+                Assert.Equal("Signal: 0", Ui.Text(f, "labelStatus"));
+            }
+        }
+
+        [Theory]
+        [InlineData("5", "btnAdd_Click", "Level: 6")]
+        [InlineData("10", "btnAdd_Click", "Level: 10")]
+        [InlineData("1", "btnSub_Click", "Level: 1")]
+        public void Backlight_steps_within_1_to_10(string level, string button, string shown)
+        {
+            File.WriteAllText(Device("backlight_level"), level);
+            using (var f = new WincePda.EN.BackLight.frmBackLight())
+            {
+                f.Show();
+                Ui.Click(f, button);
+                Assert.Equal(shown, Ui.Text(f, "labelLevel"));
+            }
+        }
+    }
+}
