@@ -17,6 +17,12 @@ namespace WincePda
 
         public static bool YuYan_isEnglish = false;
 
+        // 配置文件名在首次使用前即确定(与GetRootNode读取的文件相同)
+        static clsXMl()
+        {
+            fileName = function.isEnglish() ? fileNameEN : fileNameCN;
+        }
+
         /// <summary>
         /// 获得根节点
         /// </summary>

@@ -22,7 +22,8 @@ using System.Diagnostics;
 using WincePda.setting;
 using SDK.English.Fingerprint;
 using Microsoft.Win32;
-using C5000W_Test_DotNet.pda_test_log;
+using WincePda_EN.pda_test_self;
+using WincePda;
 
 namespace CE_APP
 {
@@ -539,7 +540,7 @@ namespace CE_APP
         /// Web-service proxy shared by SetTime and menuItemTime_Click. Its Url is switched between
         /// the two endpoint fields below before each attempt.
         /// </summary>
-        C5000W_Test_DotNet.pda_test_log.pda_test_log ser = new C5000W_Test_DotNet.pda_test_log.pda_test_log();
+        WincePda_EN.pda_test_self.pda_test_log ser = new WincePda_EN.pda_test_self.pda_test_log();
         /// <summary>
         /// Endpoint tried first for setting the time. The second field is the fallback and is also
         /// the Url left on the proxy after each attempt.

@@ -29,5 +29,14 @@ namespace WincePda
         {
             return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
         }
+
+        /// <summary>
+        /// 取程序文件的图标(large为32x32，否则16x16)，文件中没有图标时为默认图标；文件不存在时抛出异常
+        /// </summary>
+        public static System.Drawing.Icon GetIcon(string path, bool large)
+        {
+            int size = large ? 32 : 16;
+            return new System.Drawing.Icon(System.Drawing.Icon.ExtractAssociatedIcon(path), size, size);
+        }
     }
 }

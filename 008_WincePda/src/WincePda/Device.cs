@@ -3,7 +3,7 @@
  */
 namespace WincePda
 {
-    public enum DeviceType { UnKown, C2000, C5000, C3000 };
+    public enum DeviceType { UnKown, C2000, C5000, C3000, iPDA1, iPad, iPDA1s };
 
     public enum LanguageType { CN, EN, Unknown };
 

@@ -30,6 +30,12 @@ namespace WincePda
                 CurrentDeviceType = DeviceType.C2000;
             else if (regkey == "C5")
                 CurrentDeviceType = DeviceType.C5000;
+            else if (regkey == "iPDA1")
+                CurrentDeviceType = DeviceType.iPDA1;
+            else if (regkey == "iPad")
+                CurrentDeviceType = DeviceType.iPad;
+            else if (regkey == "iPDA1s")
+                CurrentDeviceType = DeviceType.iPDA1s;
             else
                 CurrentDeviceType = DeviceType.UnKown;
             return CurrentDeviceType;
