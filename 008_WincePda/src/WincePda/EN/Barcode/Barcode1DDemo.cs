@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
+using WincePda.Chinese;
 
 namespace WincePda.EN.Barcode
 {
