@@ -105,9 +105,10 @@ namespace Tests
                 Ui.Get<NumericUpDown>(f, "numericUpDown1").Value = 100;
                 Ui.Run(() => Ui.Click(f, "menuCon_Click"));
                 Assert.Equal("Stop", Ui.Text(f, "btnScan"));
-                Assert.True(Ui.Until(() => Ui.Get<ListView>(f, "listViewData").Items.Count == 3 && List(f) == "111,2 222,1 333,1"));
+                Assert.True(Ui.Until(() => Ui.Get<ListView>(f, "listViewData").Items.Count == 3));
                 Ui.Click(f, "btnScan_Click");
                 Assert.False(Ui.Get<bool>(f, "isThread"));
+                Assert.Equal("111,2 222,1 333,1", List(f));
                 Assert.Equal("Scan", Ui.Text(f, "btnScan"));
             });
         }
