@@ -14,6 +14,9 @@ export MONO_IOMAP=all
 export PDA_DEVICE_DIR="${PDA_DEVICE_DIR:-$run/device}"
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
 export STANDIN_PORT="${STANDIN_PORT:-18080}"
+# Mono maps backslash paths only where it opens a file; the preloaded stubs/native/iomap maps them for the rest
+iomap="$repo/tests/bin/$cfg/net48/libiomap.so"
+[ ! -f "$iomap" ] || [[ ":${LD_PRELOAD:-}:" == *":$iomap:"* ]] || export LD_PRELOAD="$iomap${LD_PRELOAD:+:$LD_PRELOAD}"
 mkdir -p "$run" "$PDA_DEVICE_DIR" "/Flash Disk/AppCenter" "/Flash Disk/App_EN" /Windows/StartUp /SysDisk/StartUp
 [ -e "/file:" ] || ln -s / "/file:"
 # the device's state and registry start from the seeds in stubs/ unless a run already has them

@@ -304,7 +304,7 @@ namespace CE_APP
                         break;
                     case "2D":
                         {
-                            WincePda.EN.Barcode.Barcode2DDemo d = new WincePda.EN.Barcode.Barcode2DDemo();
+                            WincePda.EN.auto.Barcode2DDemo d = new WincePda.EN.auto.Barcode2DDemo();
                             d.ShowDialog();
                         }
                         break;

@@ -37,7 +37,7 @@ namespace WincePda.EN.auto
         public Barcode2DDemo()
         {
             InitializeComponent();
-            WincePda.EN.Barcode2D.Barcode.InitModule();
+            WincePda.EN.auto.Barcode2D.Barcode.InitModule();
         }
 
         private string beginTime = "起始时间";
