@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Data;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
+using WincePda.EN.barcode_2D_soft;
 
 namespace _2D_S
 {
@@ -42,6 +43,7 @@ namespace _2D_S
             labelSuccess.Text = "0";
             labelSum.Text = "0";
             btnScan.Focus();
+            CommonClass.Path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             CommonClass.CreaterDirectory(CommonClass.Path);
             CommonClass.Path += "\\2D_S_CodeType.txt";
            

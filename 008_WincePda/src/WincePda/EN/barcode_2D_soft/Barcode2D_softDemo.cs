@@ -15,6 +15,7 @@ namespace WincePda.EN.barcode_2D_soft
             InitializeComponent();
             Barcode_soft.mode_init();
             CommonClass.GetSystemVersion();
+            CommonClass.Path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             CommonClass.Path += "\\2D_S_CodeType.txt";
             UIInfo.GetControlName("_2D_soft", "Barcode2D_softDemo");
             InitializationControlsName();

@@ -127,6 +127,17 @@ namespace WincePda.EN.barcode_2D_soft
                 WCE_PlaySoundBytes(btResource, IntPtr.Zero, (int)(Flags.SND_MEMORY | Flags.SND_ASYNC));
             }
 
+            /// <summary>
+            /// 播放扫描提示音 times 次
+            /// </summary>
+            public static bool Play(int times)
+            {
+                bool ok = true;
+                for (int i = 0; i < times; i++)
+                    ok = Play() && ok;
+                return ok;
+            }
+
         }
 
         /// <summary>
@@ -267,6 +278,68 @@ namespace WincePda.EN.barcode_2D_soft
 
             return pdaDeviceType;
         }
+
+        public static PDADeviceType GetPDADeviceType()
+        {
+            return GetSystemVersion();
+        }
+
+        #region 二维软解码
+        [DllImport("DeviceAPI.dll")]
+        public static extern bool SoftDecoding_Init();
+        [DllImport("DeviceAPI.dll")]
+        public static extern bool SoftDecoding_Select_ScanMode();
+        [DllImport("DeviceAPI.dll")]
+        public static extern bool SoftDecoding_Deinit();
+        /// <summary>
+        /// 扫描条码: buf 前两位为条码类型, readSize[0] 为读到的字节数(含前两位)
+        /// </summary>
+        [DllImport("DeviceAPI.dll")]
+        public static extern bool SoftDecoding_Scan(UInt32 timeoutMs, byte[] buf, int size, UInt32[] readSize);
+        /// <summary>
+        /// 条码类型开关: cmd 为类型编号(4字节,低位在前), 1, 开(1)/关(0)
+        /// </summary>
+        [DllImport("DeviceAPI.dll")]
+        public static extern bool SoftDecoding_BarcodeType_OnOff(byte[] cmd, int len);
+
+        public static bool EnableCodeType(int codeType)
+        {
+            return EnableCodeType(codeType, 1);
+        }
+
+        public static bool DisableCodeType(int codeType)
+        {
+            return EnableCodeType(codeType, 0);
+        }
+
+        public static bool EnableCodeType(int codeType, int value)
+        {
+            byte[] cmd = new byte[6];
+            BitConverter.GetBytes(codeType).CopyTo(cmd, 0);
+            cmd[4] = 1;
+            cmd[5] = (byte)value;
+            return SoftDecoding_BarcodeType_OnOff(cmd, cmd.Length);
+        }
+
+        /// <summary>
+        /// 初始化后解码器默认打开的条码类型(名称, 编号)
+        /// </summary>
+        public static string[,] defaulEnableCodeType = new string[,]
+        {
+            {"Code 39","0"},
+            {"UPC-A","1"},
+            {"UPC-E","2"},
+            {"EAN-13","3"},
+            {"EAN-8","4"},
+            {"Interleaved 2 of 5","6"},
+            {"Code 128","8"},
+            {"PDF417","15"},
+            {"Data Matrix","292"},
+            {"QR Code","293"},
+            {"MaxiCode","294"},
+            {"Aztec","574"}
+        };
+        #endregion
 
         /// <summary>
         /// 限定codetyp逻辑

@@ -46,8 +46,8 @@ namespace WincePda.EN.auto.barcode_2D_soft
         int SetNumber = 0;
         private void Form1_Load(object sender, EventArgs e)
         {
-            Barcode_C2000.mode_init();
-            Barcode_C2000.Select_ScanMode();
+            Barcode_soft.mode_init();
+            Barcode_soft.Select_ScanMode();
             // Fixed 3-second pause on the UI thread after selecting the scan mode and before any
             // further setup.
             System.Threading.Thread.Sleep(3000);
@@ -92,7 +92,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
                 }
                 p[4] = 0x01; //使能
                 p[5] = 0x01; //解码标准
-                Barcode_C2000.SoftDecoding_BarcodeType_OnOff(p, p.Length);
+                Barcode_soft.SoftDecoding_BarcodeType_OnOff(p, p.Length);
                 System.Threading.Thread.Sleep(10);
             }
         }
@@ -163,7 +163,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
                 pcSqlite.myFile.deleteFile(log_file);
             }
             // Releases the decoder opened by mode_init in Load, after all logging.
-            Barcode_C2000.mode_free();
+            Barcode_soft.mode_free();
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            string data_info = Barcode_C2000.scan(comboBox1.SelectedIndex);
+            string data_info = Barcode_soft.scan(comboBox1.SelectedIndex);
             // Each count is parsed from the label, incremented and written back, because the label
             // text is the only storage.
             labelSum.Text = Convert.ToString(Convert.ToInt32(labelSum.Text) + 1);  // 总数
@@ -224,7 +224,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
         /// </summary>
         private void timerScan_Tick(object sender, EventArgs e)
         {
-            string data_info = Barcode_C2000.scan(comboBox1.SelectedIndex);
+            string data_info = Barcode_soft.scan(comboBox1.SelectedIndex);
             labelSum.Text = Convert.ToString(Convert.ToInt32(labelSum.Text) + 1);  // 总数
             if (!string.IsNullOrEmpty(data_info))
             {
