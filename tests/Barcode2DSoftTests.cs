@@ -33,15 +33,16 @@ namespace Tests
         [Theory]
         [InlineData("button")]
         [InlineData("key238")]
+        [InlineData("enter")]
         public void Scan_shows_the_barcode_in_view_and_counts(string trigger)
         {
             var f = Open(true);
             try
             {
                 InView("293 48 65 6C 6C 6F");
-                Action scan = trigger == "button"
-                    ? (Action)(() => Ui.Click(f, "btnScan_Click"))
-                    : () => Ui.Key(f, "MainForm_KeyDown", (Keys)238);
+                Action scan = () => Ui.Click(f, "btnScan_Click");
+                if (trigger == "key238") scan = () => Ui.Key(f, "MainForm_KeyDown", (Keys)238);
+                if (trigger == "enter") scan = () => { Ui.Get<TextBox>(f, "txt_barcode").Focus(); Ui.Key(f, "MainForm_KeyDown", Keys.Enter); };
                 scan();
                 Assert.Equal("Hello", Ui.Text(f, "txt_barcode"));
                 InView(null);
