@@ -111,10 +111,11 @@ namespace Tests
         }
 
         [Theory]
+        [InlineData("button4_Click", null, "Please do not modify the system area unless being professional!")]
         [InlineData("button6_Click", null, "Security setting succeeded!01-00-0A")]
         [InlineData("button7_Click", "AB", "Sending MAC successfully!02-00-41")]
         [InlineData("button8_Click", "A1B2", "sending data to the subpanel successfully,returned data00-11-00-A1-B2-00-00")]
-        public void Frames_are_sent_and_the_reply_shown(string handler, string input, string reply)
+        public void Card_buttons_send_their_frames_and_show_the_reply(string handler, string input, string reply)
         {
             RFID_14443B f = Open();
             try
