@@ -104,10 +104,11 @@ namespace DorvaTor.ControlLib
         /// left changed. ShowDialog blocks the caller until the form closes, and its Load handler
         /// starts the work thread.
         /// </summary>
-        public void ShowMessage(string text, string caption, WorkingHandler work, WorkCompleteHandler complete, bool autoClose)
+        public void ShowMessage(string caption, string text, WorkingHandler work, WorkCompleteHandler complete, bool autoClose)
         {
             timer1.Enabled = false;
             this.progressBarEx1.Visible = true;
+            success = false;
 
             message = this.lblMsg.Text = text;
             this.Text = caption;

@@ -11,7 +11,6 @@ using InTheHand.Net.Sockets;
 using InTheHand.Net.Bluetooth;
 using System.IO;
 
-using InTheHand.Net.Bluetooth.Factory;
 using InTheHand.Net.Ports;
 namespace WincePda.EN.BluetoothManager
 {

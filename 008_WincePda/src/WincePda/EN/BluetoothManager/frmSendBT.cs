@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using InTheHand.Net.Bluetooth;
-using OpenNETCF.Windows.Forms;
 using DorvaTor.ControlLib;
 using System.Drawing;
 using System.ComponentModel;
@@ -364,7 +363,7 @@ namespace WincePda.EN.BluetoothManager
                                         try
                                         {
                                             SelectParity();
-                                            serialPort.PortName = portName;
+                                            serialPort.PortName = s1;
                                             serialPort.BaudRate = tempbaudrate;
                                             serialPort.Parity = tempParity;
                                             serialPort.DataBits = tempdatabits;
