@@ -14,7 +14,7 @@ namespace WincePda.EN.BluetoothManager
 
         private static string FileName
         {
-            get { return WincePda.CommonClass.getCurPath() + "\\BluetoothDevices.xml"; }
+            get { return Path.Combine(WincePda.CommonClass.getCurPath(), "BluetoothDevices.xml"); }
         }
 
         /// <summary>
@@ -55,7 +55,8 @@ namespace WincePda.EN.BluetoothManager
                 e.SetAttribute("Name", d.Value);
                 root.AppendChild(e);
             }
-            doc.Save(FileName);
+            using (FileStream fs = File.Create(FileName))
+                doc.Save(fs);
         }
     }
 }
