@@ -317,6 +317,7 @@ namespace InTheHand.Net.Ports
             if (bridge == null) return;
             try { if (!bridge.HasExited) bridge.Kill(); bridge.WaitForExit(2000); } catch (InvalidOperationException) { }
             bridge.Dispose();
+            if (PortName != null) File.Delete(PortName);
             bridge = null;
         }
 
