@@ -90,7 +90,7 @@ namespace SDK.English.Fingerprint
 
             if (CommonClass.isEnglish())
             {
-                txt_help.Text = " Fingerprint collection introduction:\r\n First: template 1 collection;\r\n Second: template 1 collection;\r\n Third:Combine the templates;\r\n Forth:Save the information.For saving, please input the the user name and ID for the purpose of comparison.\r\n";
+                txt_help.Text = " Fingerprint collection introduction:\r\n First: template 1 collection;\r\n Second: template 2 collection;\r\n Third:Combine the templates;\r\n Forth:Save the information.For saving, please input the the user name and ID for the purpose of comparison.\r\n";
                 txt_help.Text += "The naming rule of fingerprint:“User Name”+“_”+ID. For example,the saving ID of Mr A is 1, the file name then would be Mr A_1.txt.";
                 txt_help.Text += "Value of ID is 0-999 \r\n";
                 txt_help.Text += "   Note:it would take a longer time when we choose the option of 'Show Fingerprint Image' in the interface of 'Fingerprint Comparison' and 'Fingerprint Collection'";
@@ -696,7 +696,7 @@ namespace SDK.English.Fingerprint
                 {
                     if (publicClass.EMEmpty())
                     {
-                        MessageBox.Show("No  Record of Fingerprint");
+                        MessageBox.Show("Fingerprint library cleared!");
                         CommonClass.PlaySoundBeep();
                     }
                     else
@@ -924,7 +924,7 @@ namespace SDK.English.Fingerprint
 			this.groupPanel1.Location = new System.Drawing.Point(4, 5);
 			this.groupPanel1.Name = "groupPanel1";
 			this.groupPanel1.Size = new System.Drawing.Size(224, 92);
-			this.groupPanel1.TextAlign = GroupPanel.GroupPanel.aligntype.AlignCenter;
+			this.groupPanel1.TextAlign = GroupPanel.GroupPanel.aligntype.TopCenter;
 			// 
 			// textBoxId
 			// 
@@ -1000,7 +1000,7 @@ namespace SDK.English.Fingerprint
 			this.groupPanel2.Location = new System.Drawing.Point(4, 5);
 			this.groupPanel2.Name = "groupPanel2";
 			this.groupPanel2.Size = new System.Drawing.Size(224, 92);
-			this.groupPanel2.TextAlign = GroupPanel.GroupPanel.aligntype.AlignLeft;
+			this.groupPanel2.TextAlign = GroupPanel.GroupPanel.aligntype.TopLeft;
 			// 
 			// txt_input_name
 			// 
@@ -1048,7 +1048,6 @@ namespace SDK.English.Fingerprint
 			this.checkBox3.Size = new System.Drawing.Size(121, 17);
 			this.checkBox3.TabIndex = 14;
 			this.checkBox3.Text = "保存指纹备份";
-			this.checkBox3.CheckStateChanged += new System.EventHandler(this.checkBox2_CheckStateChanged);
 			// 
 			// checkBox2
 			// 

@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using SDK.English.Fingerprint;
+using Xunit;
+
+namespace Tests
+{
+    public class FingerprintTests
+    {
+        static readonly string Device = Environment.GetEnvironmentVariable("PDA_DEVICE_DIR");
+        const string Backups = "/Flash Disk/zwRecors/";
+
+        /// <summary>Puts a finger on the sensor (null takes it off).</summary>
+        static void Finger(string name)
+        {
+            string file = Path.Combine(Device, "finger.txt");
+            if (name == null) File.Delete(file); else File.WriteAllText(file, name + "\n");
+        }
+
+        /// <summary>Opens the form on an empty module library and waits for the module's init.</summary>
+        static void With(Action<FrmFingerprint> test)
+        {
+            string library = Path.Combine(Device, "fingerprints");
+            if (Directory.Exists(library)) Directory.Delete(library, true);
+            FrmFingerprint f = new FrmFingerprint();
+            try
+            {
+                f.Show();
+                Assert.True(Ui.Until(() => Ui.Text(f, "statusBar1") == "Init succeeded!"));
+                Assert.True(Ui.Get<Button>(f, "btnMatch").Enabled);
+                test(f);
+            }
+            finally
+            {
+                f.Close();
+                f.Dispose();
+            }
+        }
+
+        /// <summary>Types name and ID, clicks Save Info and waits for the collection thread to end.</summary>
+        static string Enrol(FrmFingerprint f, string name, string id)
+        {
+            File.Delete(Backups + name + "_" + id + ".txt");
+            Ui.Get<TextBox>(f, "txt_input_name").Text = name;
+            Ui.Get<TextBox>(f, "txt_index").Text = id;
+            Ui.Click(f, "btnUp_Click");
+            Assert.True(Ui.Until(() => { Thread th = Ui.Get<Thread>(f, "th"); return th != null && !th.IsAlive; }));
+            Ui.Until(() => Ui.Get<Button>(f, "btnUp").Enabled);
+            return Ui.Text(f, "statusBar1");
+        }
+
+        static string Verify(FrmFingerprint f)
+        {
+            Ui.Click(f, "btnMatch_Click");
+            return Ui.Text(f, "statusBar1");
+        }
+
+        static string Count(FrmFingerprint f)
+        {
+            Ui.Run(() => Ui.Click(f, "btnLook_Click"));
+            return Ui.LastMessage;
+        }
+
+        [Fact]
+        public void Enrol_then_verify_finds_the_finger_and_not_another()
+        {
+            With(f =>
+            {
+                Finger("left thumb");
+                Ui.Run(() => Ui.Get<CheckBox>(f, "checkBox2").Checked = true);
+                Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Alice", "7"));
+                Assert.Equal(4, Ui.Get<ProgressBar>(f, "pgb").Value);
+                Assert.NotNull(Ui.Get<PictureBox>(f, "pictureBox1").Image);
+                Assert.Equal(512, File.ReadAllText(Backups + "Alice_7.txt").Split('-').Length);
+                Assert.Contains("name=\"Alice\"", File.ReadAllText("/Windows/userid.xml"));
+
+                Ui.Get<CheckBox>(f, "checkBox1").Checked = true;
+                Assert.Equal("The comparison succeeded, scores:512", Verify(f));
+                Assert.Equal("7", Ui.Text(f, "textBoxId"));
+                Assert.Equal("Alice", Ui.Text(f, "textBoxName"));
+                Assert.NotNull(Ui.Get<PictureBox>(f, "pictureBox2").Image);
+
+                Finger("right index");
+                Assert.Equal("Comparison ends, no record found!", Verify(f));
+                Assert.Equal("", Ui.Text(f, "textBoxId"));
+                Finger(null);
+                Assert.Equal("Fingerprint collection failed, please operate it correctly!", Verify(f));
+            });
+        }
+
+        [Theory]
+        [InlineData("", "5", "Please input the UserName and ID")]
+        [InlineData("Bob", "1000", "Value of ID is 0~999!")]
+        [InlineData("Bob", "x", "Value of ID is 0~999!")]
+        public void Collection_refuses_missing_name_or_bad_id(string name, string id, string message)
+        {
+            With(f =>
+            {
+                Finger("left thumb");
+                Ui.Get<TextBox>(f, "txt_input_name").Text = name;
+                Ui.Get<TextBox>(f, "txt_index").Text = id;
+                Ui.Run(() => Ui.Click(f, "btnUp_Click"));
+                Assert.Equal(message, Ui.LastMessage);
+                Assert.Null(Ui.Get<Thread>(f, "th"));
+            });
+        }
+
+        [Fact]
+        public void Save_backup_box_only_decides_the_backup_file()
+        {
+            With(f =>
+            {
+                Finger("left thumb");
+                Ui.Messages.Clear();
+                Ui.Run(() => Ui.Get<CheckBox>(f, "checkBox3").Checked = false);
+                Assert.Empty(Ui.Messages);
+                Assert.False(Ui.Get<bool>(f, "IsShowimg"));
+                Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Eve", "4"));
+                Assert.False(File.Exists(Backups + "Eve_4.txt"));
+            });
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Import_restores_a_backup_after_clear(bool all)
+        {
+            With(f =>
+            {
+                Finger("middle finger");
+                Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Carol", "9"));
+                Ui.Messages.Clear();
+                Ui.Run(() => Ui.Click(f, "btnClear_Click"));
+                Assert.Equal("Fingerprint library cleared!", Ui.LastMessage);
+                Assert.Equal("Numbers of the saved templates  0", Count(f));
+                Assert.Equal("Comparison ends, no record found!", Verify(f));
+
+                Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 2;
+                ListBox list = Ui.Get<ListBox>(f, "listBox1");
+                Assert.Contains("Carol_9.txt", list.Items.Cast<object>().Select(o => o.ToString()));
+                if (all)
+                    Ui.Run(() =>
+                    {
+                        Ui.Click(f, "button1_Click");
+                        Assert.True(Ui.Until(() => !Ui.Get<System.Windows.Forms.Timer>(f, "timerInput").Enabled, 30000));
+                    });
+                else
+                {
+                    list.SelectedItem = "Carol_9.txt";
+                    Ui.Run(() => Ui.Click(f, "btn_insert_single_Click"));
+                }
+                Assert.Equal("Import succeeded!", Ui.LastMessage);
+                Assert.StartsWith("Numbers of the saved templates  ", Count(f));
+                Assert.NotEqual("Numbers of the saved templates  0", Ui.LastMessage);
+                Assert.Equal("The comparison succeeded, scores:512", Verify(f));
+                Assert.Equal("Carol", Ui.Text(f, "textBoxName"));
+            });
+        }
+    }
+}
