@@ -16,6 +16,8 @@ export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
 export STANDIN_PORT="${STANDIN_PORT:-18080}"
 mkdir -p "$run" "$PDA_DEVICE_DIR" "/Flash Disk/AppCenter" "/Flash Disk/App_EN" /Windows/StartUp /SysDisk/StartUp
 [ -e "/file:" ] || ln -s / "/file:"
+# Mono 6 maps backslashes but not case: the code also names \Windows as \windows
+[ -e /windows ] || ln -s /Windows /windows
 # the device's state and registry start from the seeds in stubs/ unless a run already has them
 [ -e "$MONO_REGISTRY_PATH/LocalMachine" ] || cp -r "$repo/stubs/registry/." "$MONO_REGISTRY_PATH/" 2>/dev/null || mkdir -p "$MONO_REGISTRY_PATH"
 [ -d "$repo/stubs/device" ] && cp -rn "$repo/stubs/device/." "$PDA_DEVICE_DIR/"

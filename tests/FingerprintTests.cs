@@ -71,6 +71,8 @@ namespace Tests
             {
                 Finger("left thumb");
                 Ui.Run(() => Ui.Get<CheckBox>(f, "checkBox2").Checked = true);
+                Assert.Equal("It would take a longer time when we choose the option of 'Show Fingerprint Image'", Ui.LastMessage);
+                Assert.True(Ui.Get<bool>(f, "IsShowimg"));
                 Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Alice", "7"));
                 Assert.Equal(4, Ui.Get<ProgressBar>(f, "pgb").Value);
                 Assert.NotNull(Ui.Get<PictureBox>(f, "pictureBox1").Image);

@@ -46,7 +46,7 @@ namespace SDK.English.Fingerprint
 		private System.Windows.Forms.Timer timerStart;
 
 		private int PageID = 1;
-		string imgpath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()) + "\\tempImae.bmp";
+		string imgpath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()), "tempImae.bmp");
 		string zwRecorPath = "\\Flash Disk\\zwRecors";
 		string picPath = "\\Flash Disk\\Finger_Image";
 		string txtname = string.Empty;
@@ -583,7 +583,7 @@ namespace SDK.English.Fingerprint
 					string[] str1 = Directory.GetFiles(@"\Flash Disk\zwRecors\");
 					for (int i = 0; i < str1.Length; i++)
 					{
-						string filename = str1[i].Substring(str1[i].LastIndexOf("\\") + 1);
+						string filename = Path.GetFileName(str1[i]);
 						//判断数据是否正确，放的数据是否正确。
 						try
 						{
