@@ -25,6 +25,8 @@ namespace Tests
         {
             string library = Path.Combine(Device, "fingerprints");
             if (Directory.Exists(library)) Directory.Delete(library, true);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = "/"; // as run.sh starts the launcher: file:/... and root-relative paths resolve
             FrmFingerprint f = new FrmFingerprint();
             try
             {
@@ -37,6 +39,7 @@ namespace Tests
             {
                 f.Close();
                 f.Dispose();
+                Environment.CurrentDirectory = cwd;
             }
         }
 
@@ -50,6 +53,12 @@ namespace Tests
             Assert.True(Ui.Until(() => { Thread th = Ui.Get<Thread>(f, "th"); return th != null && !th.IsAlive; }));
             Ui.Until(() => Ui.Get<Button>(f, "btnUp").Enabled);
             return Ui.Text(f, "statusBar1");
+        }
+
+        /// <summary>Clicks a check box as the user does (the box toggles itself).</summary>
+        static void Tap(FrmFingerprint f, string box)
+        {
+            Ui.Call(Ui.Get<CheckBox>(f, box), "OnClick", EventArgs.Empty);
         }
 
         static string Verify(FrmFingerprint f)
@@ -70,7 +79,7 @@ namespace Tests
             With(f =>
             {
                 Finger("left thumb");
-                Ui.Run(() => Ui.Get<CheckBox>(f, "checkBox2").Checked = true);
+                Ui.Run(() => Tap(f, "checkBox2"));
                 Assert.Equal("It would take a longer time when we choose the option of 'Show Fingerprint Image'", Ui.LastMessage);
                 Assert.True(Ui.Get<bool>(f, "IsShowimg"));
                 Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Alice", "7"));
@@ -91,6 +100,22 @@ namespace Tests
                 Finger(null);
                 Assert.Equal("Fingerprint collection failed, please operate it correctly!", Verify(f));
             });
+        }
+
+        [Fact]
+        public void On_a_C3000_the_module_is_powered_through_MIO1()
+        {
+            const string key = @"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion";
+            File.Delete(Path.Combine(Device, "mio1.txt"));
+            Microsoft.Win32.Registry.SetValue(key, "ProductType", "C3");
+            try
+            {
+                With(f => Assert.Equal("1", File.ReadAllText(Path.Combine(Device, "mio1.txt")).Trim()));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.SetValue(key, "ProductType", "C5");
+            }
         }
 
         [Theory]
@@ -117,7 +142,7 @@ namespace Tests
             {
                 Finger("left thumb");
                 Ui.Messages.Clear();
-                Ui.Run(() => Ui.Get<CheckBox>(f, "checkBox3").Checked = false);
+                Ui.Run(() => Tap(f, "checkBox3"));
                 Assert.Empty(Ui.Messages);
                 Assert.False(Ui.Get<bool>(f, "IsShowimg"));
                 Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Eve", "4"));
