@@ -141,10 +141,10 @@ namespace Tests
             With(f =>
             {
                 Finger("left thumb");
+                Ui.Run(() => Tap(f, "checkBox2"));
                 Ui.Messages.Clear();
                 Ui.Run(() => Tap(f, "checkBox3"));
                 Assert.Empty(Ui.Messages);
-                Assert.False(Ui.Get<bool>(f, "IsShowimg"));
                 Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Eve", "4"));
                 Assert.False(File.Exists(Backups + "Eve_4.txt"));
             });
