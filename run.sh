@@ -14,9 +14,10 @@ export MONO_IOMAP=all
 export PDA_DEVICE_DIR="${PDA_DEVICE_DIR:-$run/device}"
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
 export STANDIN_PORT="${STANDIN_PORT:-18080}"
-# Mono maps backslash paths only where it opens a file; the preloaded stubs/native/iomap maps them for the rest
-iomap="$repo/tests/bin/$cfg/net48/libiomap.so"
-[ ! -f "$iomap" ] || [[ ":${LD_PRELOAD:-}:" == *":$iomap:"* ]] || export LD_PRELOAD="$iomap${LD_PRELOAD:+:$LD_PRELOAD}"
+# Mono maps backslash paths only where it opens a file, and a pty has no modem lines: the preloaded
+# stubs/native/iomap (libiomap.so) maps the paths for the rest and lets SerialPort use a socat pty
+make -s -C "$repo/stubs/native" OUT="$run/native" >/dev/null
+pda_mono() { LD_PRELOAD="$run/native/libiomap.so${LD_PRELOAD:+:$LD_PRELOAD}" mono "$@"; }
 mkdir -p "$run" "$PDA_DEVICE_DIR" "/Flash Disk/AppCenter" "/Flash Disk/App_EN" /Windows/StartUp /SysDisk/StartUp
 [ -e "/file:" ] || ln -s / "/file:"
 # Mono 6 maps backslashes but not case: the code also names \Windows as \windows
@@ -49,13 +50,13 @@ case "${1:-}" in
     deploy_ping; standin_server
     trap '[ -n "${server_pid:-}" ] && kill $server_pid' EXIT
     runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-    cd / && xvfb-run -a mono "$runner" "$repo/tests/bin/$cfg/net48/tests.dll" -noshadow -noappdomain -parallel none "${@:2}" ;;
+    export -f pda_mono; export run; cd / && xvfb-run -a bash -c 'pda_mono "$@"' pda_mono "$runner" "$repo/tests/bin/$cfg/net48/tests.dll" -noshadow -noappdomain -parallel none "${@:2}" ;;
   launcher)
     build; deploy_ping; standin_server
-    cd / && exec mono "$repo/launcher/bin/$cfg/net48/C5000W_Test_DotNet.exe" ;;
+    cd / && pda_mono "$repo/launcher/bin/$cfg/net48/C5000W_Test_DotNet.exe" ;;
   ping)
-    build; cd / && exec mono "$repo/006_PingTest/bin/$cfg/net48/Ping.exe" ;;
+    build; cd / && pda_mono "$repo/006_PingTest/bin/$cfg/net48/Ping.exe" ;;
   pingtest)
-    build; cd / && exec mono "$repo/007_PingTest/bin/$cfg/net48/PingTest.exe" ;;
+    build; cd / && pda_mono "$repo/007_PingTest/bin/$cfg/net48/PingTest.exe" ;;
   *) sed -n '2,7p' "$0"; exit 2 ;;
 esac
