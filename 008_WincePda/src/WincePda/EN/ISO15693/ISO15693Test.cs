@@ -1,0 +1,68 @@
+/*
+ * Tag read/write of the 15693 tile, opened from FmIOS15693TestCard's More menu: finds the tag in
+ * the field (its UID), reads block n and writes block n from 8 hex digits, through RFID_15693.
+ * The parent form holds the module while this form is open, so it neither inits nor frees it.
+ */
+using System;
+using System.Windows.Forms;
+using WincePda.EN.ISO5693;
+
+namespace WincePda.EN.ISO15693
+{
+    public partial class ISO15693Test : Form
+    {
+        public ISO15693Test()
+        {
+            InitializeComponent();
+        }
+
+        private void btnFind_Click(object sender, EventArgs e)
+        {
+            byte[] id = new byte[1];
+            if (RFID_15693.ScanSingleTag(ref id))
+            {
+                textBoxUID.Text = BitConverter.ToString(id).Replace("-", "");
+            }
+            else
+            {
+                textBoxUID.Text = "";
+                MessageBox.Show("No tag found!");
+            }
+        }
+
+        private void btnRead_Click(object sender, EventArgs e)
+        {
+            byte[] data = new byte[1];
+            if (RFID_15693.ReadBlock((int)numericUpDownBlock.Value, ref data))
+            {
+                textBoxData.Text = BitConverter.ToString(data).Replace("-", "");
+            }
+            else
+            {
+                MessageBox.Show("Read failed!");
+            }
+        }
+
+        private void btnWrite_Click(object sender, EventArgs e)
+        {
+            // 一块4字节,须输入8位十六进制数
+            string hex = textBoxData.Text.Trim();
+            byte[] data = new byte[RFID_15693.BLOCK_SIZE];
+            bool ok = hex.Length == data.Length * 2;
+            for (int i = 0; ok && i < hex.Length; i++)
+            {
+                ok = Uri.IsHexDigit(hex[i]);
+            }
+            if (!ok)
+            {
+                MessageBox.Show("Enter 8 hex digits!");
+                return;
+            }
+            for (int i = 0; i < data.Length; i++)
+            {
+                data[i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
+            }
+            MessageBox.Show(RFID_15693.WriteBlock((int)numericUpDownBlock.Value, data) ? "Write succeeded" : "Write failed!");
+        }
+    }
+}
