@@ -11,21 +11,13 @@ namespace Common.DataCfg
     public class XmlMng
     {
         /// <summary>
-        /// 设置文件的完整路径
-        /// </summary>
-        public static string CfgFile
-        {
-            get { return WincePda.CommonClass.getCurPath() + "\\SettingCfg.xml"; }
-        }
-
-        /// <summary>
         /// 读取设置文件,失败时 cfg 不变,errInfo 为错误信息
         /// </summary>
         public static bool ReadCfgInfo(ref SettingCfgData cfg, ref string errInfo)
         {
             try
             {
-                using (FileStream fs = new FileStream(CfgFile, FileMode.Open, FileAccess.Read))
+                using (FileStream fs = new FileStream(WincePda.CommonClass.getCurPath() + "\\SettingCfg.xml", FileMode.Open, FileAccess.Read))
                 {
                     cfg = (SettingCfgData)new XmlSerializer(typeof(SettingCfgData)).Deserialize(fs);
                 }
