@@ -17,7 +17,8 @@ export STANDIN_PORT="${STANDIN_PORT:-18080}"
 # Mono maps backslash paths only where it opens a file, and a pty has no modem lines: the preloaded
 # stubs/native/iomap (libiomap.so) maps the paths for the rest and lets SerialPort use a socat pty
 make -s -C "$repo/stubs/native" OUT="$run/native" >/dev/null
-pda_mono() { LD_PRELOAD="$run/native/libiomap.so${LD_PRELOAD:+:$LD_PRELOAD}" mono "$@"; }
+preload="$run/native/libiomap.so${LD_PRELOAD:+:$LD_PRELOAD}"
+pda_mono() { LD_PRELOAD="$preload" mono "$@"; }
 mkdir -p "$run" "$PDA_DEVICE_DIR" "/Flash Disk/AppCenter" "/Flash Disk/App_EN" /Windows/StartUp /SysDisk/StartUp
 [ -e "/file:" ] || ln -s / "/file:"
 # Mono 6 maps backslashes but not case: the code also names \Windows as \windows
@@ -50,7 +51,7 @@ case "${1:-}" in
     deploy_ping; standin_server
     trap '[ -n "${server_pid:-}" ] && kill $server_pid' EXIT
     runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-    export -f pda_mono; export run; cd / && xvfb-run -a bash -c 'pda_mono "$@"' pda_mono "$runner" "$repo/tests/bin/$cfg/net48/tests.dll" -noshadow -noappdomain -parallel none "${@:2}" ;;
+    cd / && xvfb-run -a env LD_PRELOAD="$preload" mono "$runner" "$repo/tests/bin/$cfg/net48/tests.dll" -noshadow -noappdomain -parallel none "${@:2}" ;;
   launcher)
     build; deploy_ping; standin_server
     cd / && pda_mono "$repo/launcher/bin/$cfg/net48/C5000W_Test_DotNet.exe" ;;
