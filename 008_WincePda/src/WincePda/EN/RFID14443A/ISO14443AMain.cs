@@ -7,7 +7,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WincePda.EN.ISO14443A;
+using WincePda.EN.auto.ISO14443A;
 
 namespace WincePda.EN.RFID14443A
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ISO14443A = WincePda.EN.auto.ISO14443A;
 
 namespace WincePda.EN.RFID14443A
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using InTheHand.Windows.Forms;
 using System.Threading;
-using PdaControl;
 
 namespace WincePda.EN.auto.ISO14443A
 {
@@ -138,13 +136,13 @@ namespace WincePda.EN.auto.ISO14443A
                     if (checkKeyValue(key))
                     {
                         RFID_14443A.KeyType _TypeKey = RFID_14443A.KeyType.TypeA;
-                        ret = RFID_14443A.VerifySector((UInt32)0, key, _TypeKey);
+                        ret = RFID_14443A.VerifySector(0, key, _TypeKey);
                         //iauth
                         if (ret)
                         {
                             textBoxRes.Text += "\r\nKey authentication is successful";
                             RFID_14443A.M1_GetBlockData(dataWrite, out serial);
-                            ret = RFID_14443A.M1_WriteData((UInt32)0, iTest + 1, serial);
+                            ret = RFID_14443A.M1_WriteData(0, iTest + 1, serial);
                             if (ret)
                             {
                                 textBoxRes.Text += "Data is written success\r\nWritten to the sector:" + 0 + "; Write data block:" + (iTest + 1) + "\r\nWrite data content:" + (BitConverter.ToString(serial, 0, serial.Length).Replace("-", ""));
