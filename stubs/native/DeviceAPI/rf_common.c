@@ -11,9 +11,12 @@ int RF_ISO14443A_init(void)
     return 1;
 }
 
+void iso14443a_field_off(void);
+
 void RF_ISO14443A_free(void)
 {
     dev_write_int("rf_open", 0);
+    iso14443a_field_off(); /* the field goes off: a 14443A card forgets its authentication */
 }
 
 int RF_ModeSwitch(int iMode)
