@@ -9,7 +9,7 @@ namespace WincePda
         /// </summary>
         public static bool isHex(string str)
         {
-            return str != null && Regex.IsMatch(str, "^[0-9A-Fa-f]+$");
+            return Regex.IsMatch(str, "^[0-9A-Fa-f]+$");
         }
     }
 }
