@@ -29,7 +29,7 @@ namespace WincePda.SysInfo
         {
             // Without a network connection, no service is called and the label shows a prompt
             // instead.
-            if (!EN.CheckNet.checkNet())
+            if (!Chinese.CheckNet.checkNet())
             {
                 lblDevice.Text = "please check net";
                 return;

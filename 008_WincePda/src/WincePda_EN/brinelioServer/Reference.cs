@@ -148,8 +148,7 @@ namespace WincePda_EN.brinelioServer {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/")]
-    public class itemDown {
+    public partial class itemDown {
         
         private string cODEField;
         
