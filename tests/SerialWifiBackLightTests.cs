@@ -9,18 +9,23 @@ using Xunit;
 
 namespace Tests
 {
-    public class SerialWifiBackLightTests
+    public class SerialWifiBackLightTests : IDisposable
     {
+        // SerialPort opens "COMn" in the working directory, which is / on the device
+        readonly string cwd = Environment.CurrentDirectory;
+        public SerialWifiBackLightTests() { Environment.CurrentDirectory = "/"; }
+        public void Dispose() { Environment.CurrentDirectory = cwd; }
+
         static string Device(string name)
         {
             return Path.Combine(Environment.GetEnvironmentVariable("PDA_DEVICE_DIR"), name);
         }
 
-        /// <summary>A socat pty pair: the handheld's port (a name in the working directory /) and the peer's end.</summary>
-        static Process Ptys(string com, string peer)
+        /// <summary>A socat pty (a port name in the working directory /) bridged to a loopback TCP peer.</summary>
+        static Process Pty(string com, int peerPort)
         {
-            var p = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=/" + com + " pty,raw,echo=0,link=" + peer) { UseShellExecute = false });
-            Assert.True(Ui.Until(() => File.Exists("/" + com) && File.Exists(peer), 5000));
+            var p = Process.Start(new ProcessStartInfo("socat", "pty,rawer,link=/" + com + " tcp-listen:" + peerPort + ",bind=127.0.0.1,reuseaddr") { UseShellExecute = false });
+            Assert.True(Ui.Until(() => File.Exists("/" + com), 5000));
             return p;
         }
 
@@ -39,18 +44,18 @@ namespace Tests
         [Fact]
         public void Serial_sends_to_the_peer_and_shows_what_arrives()
         {
-            string peer = Device("com2-peer");
-            using (Process socat = Ptys("COM2", peer))
+            using (Process socat = Pty("COM2", 18391))
             using (var f = new WincePda.EN.Serial.SerialForm(true))
             {
                 try
                 {
                     f.Show();
                     Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM2", "9600", "None", "8", "1"));
-                    Ui.Click(f, "btnOpen_Click");
+                    Ui.Run(() => Ui.Click(f, "btnOpen_Click"));
                     Assert.True(Ui.Get<SerialPort>(f, "port").IsOpen);
-                    using (var other = new FileStream(peer, FileMode.Open, FileAccess.ReadWrite))
+                    using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", 18391))
                     {
+                        var other = client.GetStream();
                         Ui.Get<TextBox>(f, "txtSend").Text = "hello";
                         Ui.Click(f, "btnSend_Click");
                         var buf = new byte[5];
@@ -58,34 +63,32 @@ namespace Tests
                         while (n < 5) n += other.Read(buf, n, 5 - n);
                         Assert.Equal("hello", System.Text.Encoding.ASCII.GetString(buf));
                         other.Write(new byte[] { (byte)'o', (byte)'k' }, 0, 2);
-                        other.Flush();
                         Assert.True(Ui.Until(() => Ui.Text(f, "txtReceive") == "ok", 5000));
                     }
                     Ui.Click(f, "btnOpen_Click");
                     Assert.False(Ui.Get<SerialPort>(f, "port").IsOpen);
                 }
-                finally { socat.Kill(); }
+                finally { socat.Kill(); socat.WaitForExit(); }
             }
         }
 
         [Fact]
         public void Serial_settings_map_to_the_port_and_a_missing_port_is_an_error()
         {
-            string peer = Device("com3-peer");
-            using (Process socat = Ptys("COM3", peer))
+            using (Process socat = Pty("COM3", 18392))
             using (var f = new WincePda.EN.Serial.SerialForm(true))
             {
                 try
                 {
                     f.Show();
                     Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM3", "115200", "Even", "7", "2"));
-                    Ui.Click(f, "btnOpen_Click");
+                    Ui.Run(() => Ui.Click(f, "btnOpen_Click"));
                     SerialPort port = Ui.Get<SerialPort>(f, "port");
                     Assert.Equal(new object[] { "COM3", 115200, Parity.Even, 7, StopBits.Two },
                         new object[] { port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits });
                     Ui.Click(f, "btnOpen_Click");
                 }
-                finally { socat.Kill(); }
+                finally { socat.Kill(); socat.WaitForExit(); }
                 // COM4 does not exist: an error is shown instead of a crash
                 Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM4", "9600", "None", "8", "1"));
                 Ui.Run(() => Ui.Click(f, "btnOpen_Click"));

@@ -2,7 +2,7 @@
  * Serial port test: SerialSetForm picks the port and its settings, which land in the public fields
  * below as the displayed texts ("COM1", "9600", "None", "8", "1.5"); Open opens the port with them,
  * Send writes the typed text (as a string or as hex digits) and whatever arrives is shown in the same
- * format.
+ * format. Mono raises no DataReceived event, so a timer reads what arrived while the port is open.
  */
 using System;
 using System.IO.Ports;
@@ -32,6 +32,7 @@ namespace WincePda.EN.Serial
         private System.Windows.Forms.TextBox txtSend;
         private System.Windows.Forms.TextBox txtReceive;
         private System.Windows.Forms.Label labelStatus;
+        private System.Windows.Forms.Timer timerRead;
         private System.ComponentModel.IContainer components = null;
 
         public SerialForm(bool isEnglish)
@@ -49,7 +50,6 @@ namespace WincePda.EN.Serial
             comboFormat.Items.Add(InputTypeEnums.String);
             comboFormat.Items.Add(InputTypeEnums.Hexadecimal);
             comboFormat.SelectedIndex = 0;
-            port.DataReceived += new SerialDataReceivedEventHandler(port_DataReceived);
             ShowSettings();
         }
 
@@ -125,14 +125,14 @@ namespace WincePda.EN.Serial
             }
         }
 
-        private void port_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void timerRead_Tick(object sender, EventArgs e)
         {
+            if (!port.IsOpen || port.BytesToRead == 0) return;
             byte[] data = new byte[port.BytesToRead];
             int n = port.Read(data, 0, data.Length);
-            string text = (InputTypeEnums)comboFormat.SelectedItem == InputTypeEnums.Hexadecimal
+            txtReceive.Text += (InputTypeEnums)comboFormat.SelectedItem == InputTypeEnums.Hexadecimal
                 ? BitConverter.ToString(data, 0, n).Replace("-", " ") + " "
                 : Encoding.Default.GetString(data, 0, n);
-            this.BeginInvoke(new EventHandler(delegate { txtReceive.Text += text; }));
         }
 
         private void btnClear_Click(object sender, EventArgs e)
@@ -142,6 +142,7 @@ namespace WincePda.EN.Serial
 
         private void SerialForm_Closed(object sender, EventArgs e)
         {
+            timerRead.Enabled = false;
             if (port.IsOpen) port.Close();
         }
 
@@ -164,7 +165,14 @@ namespace WincePda.EN.Serial
             this.txtSend = new System.Windows.Forms.TextBox();
             this.txtReceive = new System.Windows.Forms.TextBox();
             this.labelStatus = new System.Windows.Forms.Label();
+            this.timerRead = new System.Windows.Forms.Timer();
             this.SuspendLayout();
+            // 
+            // timerRead
+            // 
+            this.timerRead.Enabled = true;
+            this.timerRead.Interval = 100;
+            this.timerRead.Tick += new System.EventHandler(this.timerRead_Tick);
             // 
             // labelStatus
             // 
