@@ -34,22 +34,22 @@ deploy_ping() {
 }
 
 standin_server() {
-  local exe="$repo/stubs/server/bin/$cfg/net48/StandInServer.exe"
-  if [ -f "$exe" ] && ! (exec 3<>"/dev/tcp/127.0.0.1/$STANDIN_PORT") 2>/dev/null; then
-    mono "$exe" "$STANDIN_PORT" "$run/server" >"$run/server.log" 2>&1 &
-    server_pid=$!
-    for _ in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$STANDIN_PORT") 2>/dev/null && break; sleep 0.1; done
-  fi
+  # a server left on the port by an earlier run would answer from a folder since wiped
+  pkill -f "StandInServer.exe $STANDIN_PORT " && sleep 0.3
+  mono "$repo/stubs/server/bin/$cfg/net48/StandInServer.exe" "$STANDIN_PORT" "$run/server" >"$run/server.log" 2>&1 &
+  server_pid=$!
+  trap 'kill $server_pid' EXIT
+  for _ in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$STANDIN_PORT") 2>/dev/null && break; sleep 0.1; done
   export http_proxy="http://127.0.0.1:$STANDIN_PORT"
 }
 
 case "${1:-}" in
   test)
     build
-    rm -rf "$PDA_DEVICE_DIR" "$MONO_REGISTRY_PATH" "$run/server" && exec "$0" test-run "${@:2}" ;;
+    # the tests start from a new device: its folders, registry, state and servers' data
+    rm -rf "$PDA_DEVICE_DIR" "$MONO_REGISTRY_PATH" "$run/server" "/Flash Disk" /Windows /SysDisk && exec "$0" test-run "${@:2}" ;;
   test-run)
     deploy_ping; standin_server
-    trap '[ -n "${server_pid:-}" ] && kill $server_pid' EXIT
     runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
     cd / && xvfb-run -a env LD_PRELOAD="$preload" mono "$runner" "$repo/tests/bin/$cfg/net48/tests.dll" -noshadow -noappdomain -parallel none "${@:2}" ;;
   launcher)

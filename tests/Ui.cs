@@ -84,7 +84,7 @@ namespace Tests
 
         /// <summary>
         /// Runs the action while a timer watches for modal windows: each message box is recorded in
-        /// <see cref="Messages"/> and answered with its first button; any other modal form is handed to
+        /// <see cref="Messages"/> and answered with its first button (OK, Yes); any other modal form is handed to
         /// <paramref name="onDialog"/> (which closes it), or closed with Cancel.
         /// </summary>
         public static void Run(Action action, Func<Form, bool> onDialog = null)
@@ -100,8 +100,7 @@ namespace Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         Messages.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
-                        f.DialogResult = DialogResult.OK;
-                        f.Close();
+                        f.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
                     }
                     else if (onDialog == null || !onDialog(f))
                     {

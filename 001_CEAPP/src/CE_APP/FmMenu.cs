@@ -152,23 +152,23 @@ namespace CE_APP
             {
                 this.Text = "Version:5.16_EN";
                 downFileMiaoshu = "5_en";
-                contextMenu4.MenuItems.Remove(this.menuItemPowerOff);
-                contextMenu4.MenuItems.Remove(this.menuItemRest);
+                RemoveMenuItem(contextMenu4, this.menuItemPowerOff);
+                RemoveMenuItem(contextMenu4, this.menuItemRest);
             }
             else if (SystemHelper.CurrentDeviceType == DeviceType.C2000)
             {
                 this.Text = "Version:2.16_EN";
                 downFileMiaoshu = "2_en";
-                contextMenu3.MenuItems.Remove(this.menuItemSer);
-                contextMenu4.MenuItems.Remove(this.menuItemPowerOff);
-                contextMenu4.MenuItems.Remove(this.menuItemRest);
+                RemoveMenuItem(contextMenu3, this.menuItemSer);
+                RemoveMenuItem(contextMenu4, this.menuItemPowerOff);
+                RemoveMenuItem(contextMenu4, this.menuItemRest);
             }
             else if (SystemHelper.CurrentDeviceType == DeviceType.C3000)
             {
                 this.Text = "Version:3.16_EN";
                 downFileMiaoshu = "3_en";
-                contextMenu3.MenuItems.Remove(this.menuItemSer);
-                contextMenu4.MenuItems.Remove(this.menuItemUSB);
+                RemoveMenuItem(contextMenu3, this.menuItemSer);
+                RemoveMenuItem(contextMenu4, this.menuItemUSB);
             }
             else
             {
@@ -198,6 +198,15 @@ namespace CE_APP
             {
                 this.listView1.Items.Add(baseItems[i]);
             }
+        }
+
+        /// <summary>
+        /// Removes a menu item that is still in the menu. InitializeSystem runs again after the
+        /// settings dialog, when the items are already gone (Mono's Remove throws for those).
+        /// </summary>
+        private void RemoveMenuItem(ContextMenu menu, MenuItem item)
+        {
+            if (item.Parent == menu) menu.MenuItems.Remove(item);
         }
 
         /// <summary>
