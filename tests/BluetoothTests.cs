@@ -186,14 +186,16 @@ namespace Tests
             Close(f);
         }
 
-        [Fact]
-        public void Send_data_by_socket_sends_hex_and_shows_the_reply()
+        [Theory]
+        [InlineData("rbsocket")]
+        [InlineData("rbport")]
+        public void Send_data_sends_hex_and_shows_the_reply(string connection)
         {
             Form f = OpenAndSearch();
             string received = null, shown = null;
             Drive(() => { Select(f, 0); Ui.Click(f, "button1_Click"); }, s =>
             {
-                Ui.Get<RadioButton>(s, "rbsocket").Checked = true;
+                Ui.Get<RadioButton>(s, connection).Checked = true;
                 Ui.Click(s, "btnconn_Click");
                 using (TcpClient c = peer.AcceptTcpClient())
                 {

@@ -39,6 +39,7 @@ namespace WincePda.EN.BluetoothManager
         private string strAddress = string.Empty;
         private System.Threading.Thread thConnection = null;
         System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort();
+        System.Windows.Forms.Timer receiveTimer = new System.Windows.Forms.Timer();
         private InTheHand.Net.Ports.BluetoothSerialPort bluetoothSerialPort = null;
         private InTheHand.Net.Sockets.BluetoothClient client = null;
         private bool connectPrint = false;
@@ -67,6 +68,9 @@ namespace WincePda.EN.BluetoothManager
             InitializeComponent();
             ControlInit();
             serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
+            // Mono never raises DataReceived: a timer hands what the port received to the same handler
+            receiveTimer.Tick += delegate { if (serialPort.IsOpen && serialPort.BytesToRead > 0) serialPort_DataReceived(serialPort, null); };
+            receiveTimer.Enabled = true;
             this.strName = strName;
             this.strAddress = strAddress;
             labName.Text = strName + "|" + strAddress;
