@@ -138,10 +138,15 @@ namespace Tests
             {
                 Select(f, 1);
                 OpenFileDialog ofg = Ui.Get<OpenFileDialog>(f, "ofg");
+                ofg.InitialDirectory = Dir;
                 Drive(() => Ui.Click(f, "btnSendFile_Click"), d =>
                 {
-                    Ui.Get<ComboBox>(ofg, "fileNameComboBox").Text = file;
-                    Ui.Get<Button>(ofg, "openSaveButton").PerformClick();
+                    // typed and confirmed once the dialog has finished loading
+                    d.BeginInvoke(new Action(() =>
+                    {
+                        Ui.Get<ComboBox>(ofg, "fileNameComboBox").Text = "note.txt";
+                        Ui.Get<Button>(ofg, "openSaveButton").PerformClick();
+                    }));
                 });
                 Assert.Equal("hello device", File.ReadAllText(Path.Combine(Dir, "bluetooth", Phone, "note.txt")));
                 Assert.Equal("OK", boxes.Last());
