@@ -141,12 +141,15 @@ namespace Tests
                 ofg.InitialDirectory = Dir;
                 Drive(() => Ui.Click(f, "btnSendFile_Click"), d =>
                 {
-                    // typed and confirmed once the dialog has finished loading
-                    d.BeginInvoke(new Action(() =>
+                    // typed and confirmed until the dialog takes it (Mono's dialog may still be loading)
+                    var retry = new Timer { Interval = 300 };
+                    retry.Tick += delegate
                     {
+                        if (!d.Visible) { retry.Dispose(); return; }
                         Ui.Get<ComboBox>(ofg, "fileNameComboBox").Text = "note.txt";
                         Ui.Get<Button>(ofg, "openSaveButton").PerformClick();
-                    }));
+                    };
+                    retry.Start();
                 });
                 Assert.Equal("hello device", File.ReadAllText(Path.Combine(Dir, "bluetooth", Phone, "note.txt")));
                 Assert.Equal("OK", boxes.Last());
