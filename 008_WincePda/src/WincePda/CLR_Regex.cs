@@ -1,5 +1,3 @@
-using System.Text.RegularExpressions;
-
 namespace WincePda
 {
     class CLR_Regex
@@ -9,7 +7,7 @@ namespace WincePda
         /// </summary>
         public static bool isHex(string str)
         {
-            return Regex.IsMatch(str, "^[0-9A-Fa-f]+$");
+            return !string.IsNullOrEmpty(str) && GprsSet.ByteHexConvertUtility.IsHexString(str);
         }
     }
 }

@@ -47,21 +47,12 @@ namespace WincePda.EN.ISO15693
         {
             // 一块4字节,须输入8位十六进制数
             string hex = textBoxData.Text.Trim();
-            byte[] data = new byte[RFID_15693.BLOCK_SIZE];
-            bool ok = hex.Length == data.Length * 2;
-            for (int i = 0; ok && i < hex.Length; i++)
-            {
-                ok = Uri.IsHexDigit(hex[i]);
-            }
-            if (!ok)
+            if (hex.Length != RFID_15693.BLOCK_SIZE * 2 || !CLR_Regex.isHex(hex))
             {
                 MessageBox.Show("Enter 8 hex digits!");
                 return;
             }
-            for (int i = 0; i < data.Length; i++)
-            {
-                data[i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
-            }
+            byte[] data = GprsSet.ByteHexConvertUtility.StringToByteArray(hex, 0, hex.Length, false);
             MessageBox.Show(RFID_15693.WriteBlock((int)numericUpDownBlock.Value, data) ? "Write succeeded" : "Write failed!");
         }
     }

@@ -63,13 +63,12 @@ namespace WincePda.EN.PSAM {
         private void buttonSend_Click(object sender, EventArgs e)
         {
             string hex = textBoxApdu.Text.Replace(" ", "");
-            byte[] cos = new byte[hex.Length / 2];
+            byte[] cos;
             try
             {
-                if (hex.Length == 0 || hex.Length % 2 != 0)
+                if (hex.Length % 2 != 0)
                     throw new FormatException();
-                for (int i = 0; i < cos.Length; i++)
-                    cos[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+                cos = GprsSet.ByteHexConvertUtility.StringToByteArray(hex, 0, hex.Length, false);
             }
             catch (Exception)
             {
