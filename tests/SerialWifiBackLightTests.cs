@@ -68,7 +68,7 @@ namespace Tests
                     Ui.Click(f, "btnOpen_Click");
                     Assert.False(Ui.Get<SerialPort>(f, "port").IsOpen);
                 }
-                finally { socat.Kill(); socat.WaitForExit(); }
+                finally { socat.Kill(); socat.WaitForExit(); File.Delete("/COM2"); }
             }
         }
 
@@ -88,7 +88,7 @@ namespace Tests
                         new object[] { port.PortName, port.BaudRate, port.Parity, port.DataBits, port.StopBits });
                     Ui.Click(f, "btnOpen_Click");
                 }
-                finally { socat.Kill(); socat.WaitForExit(); }
+                finally { socat.Kill(); socat.WaitForExit(); File.Delete("/COM3"); }
                 // COM4 does not exist: an error is shown instead of a crash
                 Ui.Run(() => Ui.Click(f, "btnSet_Click"), Settings("COM4", "9600", "None", "8", "1"));
                 Ui.Run(() => Ui.Click(f, "btnOpen_Click"));
@@ -114,6 +114,27 @@ namespace Tests
                 Ui.Click(f, "btnOff_Click");
                 Ui.Click(f, "btnSignal_Click");
                 Assert.Equal("Signal: 0", Ui.Text(f, "labelStatus"));
+            }
+        }
+
+        [Fact]
+        public void Wifi_connects_to_an_access_point_in_range_only()
+        {
+            File.WriteAllText(Device("accesspoints.txt"), "Neighbour,-80\nWorkshop,-47\n");
+            using (var f = new WincePda.EN.WIFI.FmWIFI())
+            {
+                try
+                {
+                    f.Show();
+                    Ui.Get<TextBox>(f, "txtKey").Text = "secret";
+                    Ui.Get<TextBox>(f, "txtSSID").Text = "Workshop";
+                    Ui.Click(f, "btnConnect_Click");
+                    Assert.Equal("Connect success", Ui.Text(f, "labelStatus"));
+                    Ui.Get<TextBox>(f, "txtSSID").Text = "Far away";
+                    Ui.Click(f, "btnConnect_Click");
+                    Assert.Equal("Connect failed", Ui.Text(f, "labelStatus"));
+                }
+                finally { File.Delete(Device("wifi_ssid")); }
             }
         }
 

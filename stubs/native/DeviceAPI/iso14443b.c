@@ -89,7 +89,7 @@ int RF_ISO14443B_AT88SC6416_read_sys_zone(uint32_t addr, uint32_t number, uint8_
  * cryptogram Cn; the reply carries the key index. */
 int RF_ISO14443B_AT88SC6416_Verify_Crypto(uint32_t key_index, const uint8_t *pQData, const uint8_t *pCHData, uint8_t *pszData)
 {
-    uint32_t n = key_index & 3;
+    uint32_t n = key_index < 10 ? key_index : key_index - 10;
     if (!ready()) return 1;
     if ((key_index > 3 && key_index < 10) || key_index > 13) { reply(pszData, 0xB8, 0, 0xA5); return 1; }
     memcpy(card + 16 * ZONE + (key_index < 4 ? 0x90 + 8 * n : 0x58 + 16 * n), pQData, 8);

@@ -116,6 +116,7 @@ namespace WincePda.EN.PSAM {
             // 
             // comboBoxSlot
             // 
+            this.comboBoxSlot.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxSlot.Items.Add("1");
             this.comboBoxSlot.Items.Add("2");
             this.comboBoxSlot.Location = new System.Drawing.Point(70, 11);
