@@ -18,12 +18,11 @@ export STANDIN_PORT="${STANDIN_PORT:-18080}"
 # stubs/native/iomap (libiomap.so) maps the paths for the rest and lets SerialPort use a socat pty
 make -s -C "$repo/stubs/native" OUT="$run/native" >/dev/null
 preload="$run/native/libiomap.so${LD_PRELOAD:+:$LD_PRELOAD}"
-# the Designers' Tahoma: Debian's fonts-wine has one in a folder fontconfig does not search by itself
-mkdir -p "$run"
-printf '<?xml version="1.0"?>\n<fontconfig>\n  <include ignore_missing="yes">/etc/fonts/fonts.conf</include>\n  <dir>/usr/share/wine/fonts</dir>\n</fontconfig>\n' >"$run/fonts.conf"
-export FONTCONFIG_FILE="$run/fonts.conf"
 pda_mono() { LD_PRELOAD="$preload" mono "$@"; }
 mkdir -p "$run" "$PDA_DEVICE_DIR" "/Flash Disk/AppCenter" "/Flash Disk/App_EN" /Windows/StartUp /SysDisk/StartUp
+# the Designers' Tahoma: Debian's fonts-wine has one in a folder fontconfig does not search by itself
+printf '<?xml version="1.0"?>\n<fontconfig>\n  <include ignore_missing="yes">/etc/fonts/fonts.conf</include>\n  <dir>/usr/share/wine/fonts</dir>\n</fontconfig>\n' >"$run/fonts.conf"
+export FONTCONFIG_FILE="$run/fonts.conf"
 [ -e "/file:" ] || ln -s / "/file:"
 # Mono 6 maps backslashes but not case: the code also names \Windows as \windows
 [ -e /windows ] || ln -s /Windows /windows
