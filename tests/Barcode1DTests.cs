@@ -132,6 +132,21 @@ namespace Tests
             });
         }
 
+        /// <summary>Cancelling Read Data keeps the list; a save where nothing can be written says it failed.</summary>
+        [Fact]
+        public void Cancelled_read_keeps_the_list_and_a_failed_save_says_so()
+        {
+            With(f =>
+            {
+                Under("C-300");
+                Ui.Click(f, "btnScan_Click");
+                Ui.Run(() => Ui.Click(f, "menuReadData_Click"));
+                Assert.Equal("C-300,1", List(f));
+                Ui.Run(() => Ui.Click(f, "menuSaveData_Click"), FileName("/proc/scan1d.txt"));
+                Assert.Equal("Save file failed", Ui.LastMessage);
+            });
+        }
+
         [Theory]
         [InlineData("menuSaveData_Click", "NO Data")]
         [InlineData("menuItemUpload_Click", "Please scan barcode")]

@@ -165,20 +165,25 @@ namespace Tests
             Drive(() => { Select(f, 0); Ui.Click(f, "btnPrint_Click"); }, p =>
             {
                 Ui.Click(p, "btnConn_Click");
-                Ui.Get<TextBox>(p, "txtContent").Text = "Total 12.00";
+                Ui.Get<TextBox>(p, "txtContent").Text = "合计 Total 12.00";
                 Ui.Click(p, "btnPrint_Click");
                 using (TcpClient c = peer.AcceptTcpClient())
                 {
                     c.ReceiveTimeout = 5000;
                     byte[] b = new byte[64];
                     var sb = new StringBuilder();
-                    while (!sb.ToString().EndsWith("\r\n\r\n\r\n")) sb.Append(Encoding.ASCII.GetString(b, 0, c.GetStream().Read(b, 0, b.Length)));
+                    var all = new System.IO.MemoryStream();
+                    while (!sb.ToString().EndsWith("\r\n\r\n\r\n"))
+                    {
+                        all.Write(b, 0, c.GetStream().Read(b, 0, b.Length));
+                        sb.Clear().Append(Encoding.GetEncoding("GB2312").GetString(all.ToArray()));
+                    }
                     printed = sb.ToString();
                 }
                 p.Close();
             });
             Close(f);
-            Assert.Equal("Total 12.00\r\n\r\n\r\n", printed);
+            Assert.Equal("合计 Total 12.00\r\n\r\n\r\n", printed);
 
             f = new FrmMainBT();
             f.Show();
@@ -221,6 +226,44 @@ namespace Tests
             Close(f);
             Assert.Equal("A1-B2", received);
             Assert.Equal("01FF", shown);
+        }
+
+        /// <summary>
+        /// Connected by socket, the user ticks the serial port and disconnects: the socket is what
+        /// is closed, and a socket connection afterwards works again.
+        /// </summary>
+        [Fact]
+        public void Disconnect_after_changing_the_send_type_closes_the_socket_and_it_connects_again()
+        {
+            Form f = OpenAndSearch();
+            int afterDisconnect = -1;
+            string button = null, shown = null;
+            Drive(() => { Select(f, 0); Ui.Click(f, "button1_Click"); }, s =>
+            {
+                Ui.Get<RadioButton>(s, "rbsocket").Checked = true;
+                Ui.Click(s, "btnconn_Click");
+                using (TcpClient c = peer.AcceptTcpClient())
+                {
+                    Ui.Get<RadioButton>(s, "rbport").Checked = true;
+                    Ui.Click(s, "btnconn_Click");
+                    c.ReceiveTimeout = 3000;
+                    try { afterDisconnect = c.GetStream().Read(new byte[1], 0, 1); } catch (IOException) { }
+                }
+                Ui.Get<RadioButton>(s, "rbsocket").Checked = true;
+                Ui.Click(s, "btnconn_Click");
+                using (TcpClient c = peer.AcceptTcpClient())
+                {
+                    button = Ui.Text(s, "btnconn");
+                    c.GetStream().Write(new byte[] { 0x5A }, 0, 1);
+                    Ui.Until(() => Ui.Text(s, "txtRe") != "", 5000);
+                    shown = Ui.Text(s, "txtRe");
+                }
+                s.Close();
+            });
+            Close(f);
+            Assert.Equal(0, afterDisconnect);
+            Assert.Equal("Disconnection", button);
+            Assert.Equal("5A", shown);
         }
 
         [Fact]

@@ -150,6 +150,42 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void A_finger_stored_above_255_is_found_and_its_backup_offered_for_import()
+        {
+            With(f =>
+            {
+                Finger("ring finger");
+                Assert.Equal("Fingerprint templates saving succeeded!", Enrol(f, "Frank", "300"));
+                Assert.Equal("The comparison succeeded, scores:512", Verify(f));
+                Assert.Equal("300", Ui.Text(f, "textBoxId"));
+                Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 2;
+                Assert.Contains("Frank_300.txt", Ui.Get<ListBox>(f, "listBox1").Items.Cast<object>().Select(o => o.ToString()));
+            });
+        }
+
+        [Fact]
+        public void Import_of_a_file_that_is_no_template_says_it_failed()
+        {
+            Directory.CreateDirectory(Backups);
+            File.WriteAllText(Backups + "Grace_12.txt", "00-11-22");
+            try
+            {
+                With(f =>
+                {
+                    Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 2;
+                    ListBox list = Ui.Get<ListBox>(f, "listBox1");
+                    list.SelectedItem = "Grace_12.txt";
+                    Ui.Run(() => Ui.Click(f, "btn_insert_single_Click"));
+                    Assert.Equal("Import failed!", Ui.LastMessage);
+                    Ui.Set(f, "inputIndex", list.Items.IndexOf("Grace_12.txt"));
+                    Ui.Click(f, "timerInput_Tick");
+                    Assert.Equal("Grace_12.txtImport failed!", Ui.Text(f, "statusBar1"));
+                });
+            }
+            finally { File.Delete(Backups + "Grace_12.txt"); }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

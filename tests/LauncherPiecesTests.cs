@@ -65,6 +65,38 @@ namespace Tests
             finally { File.Delete(ConfigFile); }
         }
 
+        /// <summary>
+        /// Without the browser zone key the dialog still opens; a Confirm that cannot write the file
+        /// (its folder is missing) says why and leaves the dialog open instead of answering OK.
+        /// </summary>
+        [Fact]
+        public void Settings_open_without_the_zone_key_and_a_failed_Confirm_is_not_OK()
+        {
+            const string zone = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3";
+            const string folder = "/Flash Disk/AppCenter";
+            Registry.LocalMachine.DeleteSubKeyTree(zone);
+            Directory.Move(folder, folder + ".away");
+            try
+            {
+                DialogResult result = DialogResult.None;
+                bool stayed = false;
+                Ui.Messages.Clear();
+                Ui.Run(() => result = new FormSet().ShowDialog(), f =>
+                {
+                    f.BeginInvoke((Action)(() => { Ui.Get<Button>(f, "buttonOK").PerformClick(); stayed = f.Visible && f.DialogResult == DialogResult.None; f.Close(); }));
+                    return true;
+                });
+                Assert.True(stayed);
+                Assert.NotEqual(DialogResult.OK, result);
+                Assert.Contains("AppCenter", Ui.Messages.Single());
+            }
+            finally
+            {
+                Directory.Move(folder + ".away", folder);
+                Registry.LocalMachine.CreateSubKey(zone).Close();
+            }
+        }
+
         [Fact]
         public void Cancel_writes_nothing()
         {
@@ -144,6 +176,9 @@ namespace Tests
         {
             try
             {
+                File.Delete(ConfigFile);
+                clsXMl.AddXmlNode("Camera", "Camera", 4); // no file yet: it is made first
+                Assert.Equal(new[] { "Camera|Camera|4" }, Items(clsXMl.GetRootNode()));
                 clsXMl.CreateXmlConfigFile("EN");
                 clsXMl.AddXmlNode("Notes", @"\Flash Disk\App_EN\Notes.exe", 0);
                 clsXMl.AddXmlNode("GPS", "GPS", 6);

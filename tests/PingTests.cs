@@ -74,6 +74,7 @@ namespace Tests
             }
         }
 
+        /// <summary>The device lists its loopback adapter before the wireless one.</summary>
         [Fact]
         public void F9_shows_the_access_point_and_hides_it_again()
         {

@@ -96,6 +96,32 @@ namespace Tests
             finally { f.Close(); }
         }
 
+        /// <summary>
+        /// Each read is held to the room after its own start address, whichever box was typed last;
+        /// a start address that is not a number leaves the label at the whole zone.
+        /// </summary>
+        [Fact]
+        public void Reads_are_limited_by_their_own_start_address()
+        {
+            RFID_14443B f = Open();
+            try
+            {
+                Ui.Get<TextBox>(f, "textBox2").Text = "5x";
+                Assert.Equal("0-512", Ui.Text(f, "label5"));
+                Ui.Get<ComboBox>(f, "comboBox1").Text = "3";
+                Ui.Get<TextBox>(f, "textBox2").Text = "500";
+                Ui.Get<TextBox>(f, "textBox5").Text = "0";
+                Ui.Get<TextBox>(f, "textBox3").Text = "20";
+                Ui.Click(f, "button1_Click");
+                Assert.Equal("the demo only read the data within the single sector", Ui.Text(f, "textBox1"));
+                Ui.Get<TextBox>(f, "textBox2").Text = "501";
+                Ui.Get<TextBox>(f, "textBox4").Text = "100";
+                Ui.Click(f, "button2_Click_1");
+                Assert.StartsWith("System Area:B6", Ui.Text(f, "textBox1"));
+            }
+            finally { f.Close(); }
+        }
+
         [Fact]
         public void System_area_shows_the_answer_to_reset()
         {
@@ -114,7 +140,7 @@ namespace Tests
         [InlineData("button4_Click", null, "Please do not modify the system area unless being professional!")]
         [InlineData("button6_Click", null, "Security setting succeeded!01-00-0A")]
         [InlineData("button7_Click", "AB", "Sending MAC successfully!02-00-41")]
-        [InlineData("button8_Click", "A1B2", "sending data to the subpanel successfully,returned data00-11-00-A1-B2-00-00")]
+        [InlineData("button8_Click", "A1B2", "sending data to the subpanel successfully,returned data00-02-00-A1-B2-00-00")]
         public void Card_buttons_send_their_frames_and_show_the_reply(string handler, string input, string reply)
         {
             RFID_14443B f = Open();

@@ -138,6 +138,18 @@ namespace Tests
             }
         }
 
+        /// <summary>The configuration file of a WiFi connect: a key holding "=" and a last section with no line break.</summary>
+        [Fact]
+        public void Wifi_config_file_keeps_keys_with_equals_signs_and_a_last_section_without_line_break()
+        {
+            string ini = Device("wifi.ini");
+            File.WriteAllText(ini, "[WEPkeys/PSKS]\r\nWepKey=c2VjcmV0==\r\n[SSID]");
+            Assert.Equal("c2VjcmV0==", WincePda.Wifi.ConnectWifi.GetINI("WEPkeys/PSKS", "WepKey", "", ini));
+            // the missing key is added below the last header
+            Assert.Equal("", WincePda.Wifi.ConnectWifi.GetINI("SSID", "nSSID", "", ini));
+            Assert.EndsWith("[SSID]\nnSSID=", File.ReadAllText(ini).Replace("\r", "").TrimEnd());
+        }
+
         [Theory]
         [InlineData("5", "btnAdd_Click", "Level: 6")]
         [InlineData("10", "btnAdd_Click", "Level: 10")]

@@ -81,6 +81,12 @@ namespace WincePda
         public static void AddXmlNode(string name, string path, int imageIndex)
         {
             XmlNode root = clsXMl.GetRootNode();
+            // 当前语言的配置文件还不存在时先创建
+            if (root == null)
+            {
+                CreateXmlConfigFile("EN");
+                root = clsXMl.GetRootNode();
+            }
             XmlElement xmlElement1 = xmlDoc.CreateElement("Item");
 
             //添加Text

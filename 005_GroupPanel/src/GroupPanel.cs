@@ -59,14 +59,16 @@ namespace GroupPanel
             Graphics grpc = this.CreateGraphics();
             //the size in pixel of our text (size of box)            
             SizeF tmpsize = grpc.MeasureString(Content, FontType);
+            grpc.Dispose();
 
             g.DrawLine(p, 0, (int)tmpsize.Height / 2, 2, (int)tmpsize.Height / 2);
-            g.DrawString(Content, FontType, new SolidBrush(Color.Black), new RectangleF(2, 0, tmpsize.Width, tmpsize.Height));
+            g.DrawString(Content, FontType, Brushes.Black, new RectangleF(2, 0, tmpsize.Width, tmpsize.Height));
             g.DrawLine(p, (int)tmpsize.Width, (int)tmpsize.Height / 2, this.Width - 1, (int)tmpsize.Height / 2);
 
             g.DrawLine(p, 0, (int)tmpsize.Height / 2, 0, this.Height - 1);
             g.DrawLine(p, 0, this.Height - 1, this.Width - 1, this.Height - 1);
             g.DrawLine(p, this.Width - 1, (int)tmpsize.Height / 2, this.Width - 1, this.Height - 1);
+            p.Dispose();
         }
 
  

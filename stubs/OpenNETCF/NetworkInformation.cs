@@ -65,10 +65,10 @@ namespace OpenNETCF.Net.NetworkInformation
 
     public class NetworkInterface
     {
-        /// <summary>The handheld has one adapter: its wireless one.</summary>
+        /// <summary>The handheld's adapters as it lists them: the loopback one first, then the wireless one.</summary>
         public static NetworkInterface[] GetAllNetworkInterfaces()
         {
-            return new NetworkInterface[] { new WirelessZeroConfigNetworkInterface() };
+            return new NetworkInterface[] { new NetworkInterface(), new WirelessZeroConfigNetworkInterface() };
         }
     }
 

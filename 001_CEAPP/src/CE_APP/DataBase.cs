@@ -94,12 +94,14 @@ namespace CE_APP
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(url);
                 req.Method = "GET";
                 req.ContentType = "text/html;charset=UFT-8";
-                HttpWebResponse rps = (HttpWebResponse)req.GetResponse();
-                Stream stream = rps.GetResponseStream();
-                StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("UTF-8"));
-                string str = sr.ReadToEnd();
-                sr.Close();
-                return str;
+                using (HttpWebResponse rps = (HttpWebResponse)req.GetResponse())
+                {
+                    Stream stream = rps.GetResponseStream();
+                    StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("UTF-8"));
+                    string str = sr.ReadToEnd();
+                    sr.Close();
+                    return str;
+                }
             }
             catch (Exception)
             {

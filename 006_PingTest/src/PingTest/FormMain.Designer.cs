@@ -56,7 +56,7 @@ namespace PingTest
                         txtAPvalue.Text = "0";
                     }
                 }
-                break;
+                if (m_wzc != null) break;   // stop at the wireless adapter, wherever it is listed
             }
             if (found)
             {   // If we have found / default to some wireless device then...

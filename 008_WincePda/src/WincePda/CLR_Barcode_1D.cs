@@ -71,23 +71,25 @@ namespace WincePda
         }
 
         /// <summary>
-        /// 保存内容到文件中
+        /// 保存内容到文件中(成功返回True，失败返回False)
         /// </summary>
-        public static void SaveFile(string filepath, string contentStr)
+        public static bool SaveFile(string filepath, string contentStr)
         {
             try
             {
                 //打开或保存文件
-                System.IO.FileStream fStream = new System.IO.FileStream(filepath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
-
-                //以流的形式写入到文件中
-                System.IO.StreamWriter sWriter = new System.IO.StreamWriter(fStream);
-                sWriter.Write(contentStr);
-                sWriter.Close();
-
+                using (System.IO.FileStream fStream = new System.IO.FileStream(filepath, System.IO.FileMode.Append, System.IO.FileAccess.Write))
+                {
+                    //以流的形式写入到文件中
+                    System.IO.StreamWriter sWriter = new System.IO.StreamWriter(fStream);
+                    sWriter.Write(contentStr);
+                    sWriter.Close();
+                }
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
         }
         #endregion

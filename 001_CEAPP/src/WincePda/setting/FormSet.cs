@@ -461,14 +461,15 @@ namespace WincePda.setting
                     clsXMl.AddXmlNode("Fingerprint", "zhiwen", 13);
                 }
 
-                // Close runs only when every write succeeded; an exception skips it and the empty
-                // catch discards it, leaving the dialog open with whatever part of the file was
-                // already written.
+                // Close runs only when every write succeeded; an exception skips it, is shown, and
+                // leaves the dialog open (not OK) with whatever part of the file was already written.
                 GC.Collect();
                 this.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.DialogResult = DialogResult.None;
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -510,10 +511,11 @@ namespace WincePda.setting
         /// <returns></returns>
         public bool setIEValue(int n)
         {
-            // Nothing here catches an exception, so a missing key or a failed write reaches the
-            // caller, which is the constructor; otherwise the method always returns true.
+            // A missing key returns false; nothing here catches an exception, so a failed write
+            // reaches the caller, which is the constructor; otherwise the method returns true.
             RegistryKey root = Registry.LocalMachine;
             RegistryKey sub = root.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", true);//IE参数项位置
+            if (sub == null) return false;
             sub.SetValue("1407", n, RegistryValueKind.DWord);
             sub.Close();
             return true;

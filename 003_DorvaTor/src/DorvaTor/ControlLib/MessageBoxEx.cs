@@ -110,6 +110,7 @@ namespace DorvaTor.ControlLib
             this.Controls.Add(this.btnYes);
             this.Controls.Add(this.lblMsg);
             this.Controls.Add(this.picImg);
+            this.KeyPreview = true;
             this.Name = "MessageBoxEx";
             this.ResumeLayout(false);
 

@@ -45,6 +45,7 @@ namespace WincePda.Service
             try {
                 return webService.get_Task(mac);
             } catch (System.Exception) {
+                Win32.TestActivate = false;
                 return new string[] { };
             }
         }

@@ -196,8 +196,8 @@ namespace WincePda.Wifi
         }
 
         /// <summary>
-        /// The pattern is a regular expression; both callers pass literals ("\r\n" and "=") that
-        /// hold no special characters.
+        /// The pattern is a regular expression; the caller passes the literal "\r\n", which holds
+        /// no special characters.
         /// </summary>
         private static string[] Split(string input, string pattern)
         {
@@ -228,7 +228,8 @@ namespace WincePda.Wifi
             _sw.BaseStream.Seek(0, SeekOrigin.Begin);
             for (int i = 0; i < strContent.Length; ++i)
             {
-                if (strContent[i].Trim() == "\r\n")
+                // Blank lines are dropped, so a rewrite never adds one.
+                if (strContent[i].Trim() == "")
                 {
                     continue;
                 }
@@ -315,9 +316,9 @@ namespace WincePda.Wifi
                 {
                     break;
                 }
-                _Sp = Split(_Trim, "=");
-                // Lines with no "=" or with more than one, such as "k=a=b", are not treated as
-                // pairs. A key written that way is never found and is added again.
+                // Only the first "=" splits, so a value may hold more: "k=a=b" has the value "a=b".
+                // Lines with no "=" are not treated as pairs.
+                _Sp = _Trim.Split(new char[] { '=' }, 2);
                 if (null == _Sp || _Sp.Length != 2)//内容为空或者不是key/value对，跳过
                 {
                     continue;
@@ -340,8 +341,7 @@ namespace WincePda.Wifi
                     else
                     {
                         // A write replaces the whole line with the trimmed key, "=" and the new
-                        // value. Any text after a second "=" is gone because such lines are
-                        // skipped before this point.
+                        // value.
                         _Line[i] = _Sp[0].Trim() + "=" + Default;
                         WriteArray(FileName, _Line);
                         return Default;
@@ -350,7 +350,9 @@ namespace WincePda.Wifi
             }
             // When the key is not in the section, "\r\nKey=Value" is joined onto the first line
             // after the header, so WriteArray places the new pair just below it. For example,
-            // "a=1" becomes the lines "a=1" and "b=2".
+            // "a=1" becomes the lines "a=1" and "b=2". A header on the last line, with no line
+            // break after it, first gets a line to join onto.
+            if (_Start == _Line.Length) Array.Resize(ref _Line, _Start + 1);
             _Line[_Start] = _Line[_Start] + "\r\n" + KeyName + "=" + Default;//不存在部分末尾插入，找到返回找到的
             WriteArray(FileName, _Line);
             return Default;

@@ -247,7 +247,7 @@ namespace SDK.English.Fingerprint
 				}
 				int[] tref = new int[1];
 				bool brown = publicClass.EMUpImage(1, imgpath, tref);
-				pictureBox1.Invoke(new EventHandler(delegate { pictureBox1.Image = new Bitmap(imgpath); }));
+				pictureBox1.Invoke(new EventHandler(delegate { if (pictureBox1.Image != null) pictureBox1.Image.Dispose(); pictureBox1.Image = brown ? new Bitmap(imgpath) : null; }));
 				if (brown)
 				{
 					statusBar1.Invoke(new EventHandler(delegate { if (!CommonClass.isEnglish()) statusBar1.Text = "图片显示成功"; else statusBar1.Text = "Image showing succeeded!"; }));
@@ -298,7 +298,11 @@ namespace SDK.English.Fingerprint
 				//保存指纹
 				SaveMode();
 			}
-			catch { }
+			catch
+			{
+				statusBar1.Invoke(new EventHandler(delegate { if (!CommonClass.isEnglish()) statusBar1.Text = "采集失败!"; else statusBar1.Text = "Collection failed, please operate it correctly!"; }));
+				CommonClass.PlaySoundBeep1();
+			}
 			finally
 			{
 				//解锁输入按钮
@@ -414,7 +418,7 @@ namespace SDK.English.Fingerprint
 					int[] pageID = new int[1];
 					score[0] = 0;
 					pageID[0] = 0;
-					if (publicClass.EMSearch(1, 0, 255, pageID, score))
+					if (publicClass.EMSearch(1, 0, 1000, pageID, score))
 					{
 						textBoxId.Text = pageID[0].ToString();
 						//获取指纹库的用户名
@@ -444,6 +448,7 @@ namespace SDK.English.Fingerprint
 							Cursor.Current = Cursors.WaitCursor;
 							br = publicClass.EMUpImage(1, imgpath, tref);
 							Cursor.Current = Cursors.Default;
+							if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
 							pictureBox2.Image = new Bitmap(imgpath);
 							CommonClass.PlaySoundBeep();
 						}
@@ -460,6 +465,11 @@ namespace SDK.English.Fingerprint
 			}
 			catch
 			{
+                if (!CommonClass.isEnglish())
+				statusBar1.Text = "比对失败";
+                else
+                statusBar1.Text = "Comparison failed!";
+				CommonClass.PlaySoundBeep1();
 			}
 			finally
 			{
@@ -498,7 +508,7 @@ namespace SDK.English.Fingerprint
 
 				//4.判断文件名称是否是序号
 				int xlh = int.Parse((strnames[1].Substring(0, strnames[1].LastIndexOf("."))));
-				if (xlh < 0 || xlh >= 256)
+				if (xlh < 0 || xlh > 999)
 				{
 					return false;
 				}
@@ -555,12 +565,22 @@ namespace SDK.English.Fingerprint
                 else
                 statusBar1.Text = "Importing, please do not do other operations";
 				string filename = zwRecorPath + "\\" + this.listBox1.SelectedItem.ToString();
-				DownChar(filename);
+				if (DownChar(filename))
+				{
                 if (!CommonClass.isEnglish())
 				MessageBox.Show("导入成功");
                 else
                     MessageBox.Show("Import succeeded!");
 				CommonClass.PlaySoundBeep();
+				}
+				else
+				{
+                if (!CommonClass.isEnglish())
+				MessageBox.Show("导入失败");
+                else
+                    MessageBox.Show("Import failed!");
+				CommonClass.PlaySoundBeep1();
+				}
 				statusBar1.Text = "";
 			}
 			catch (Exception)
@@ -593,7 +613,7 @@ namespace SDK.English.Fingerprint
 								continue;
 							}
 							int xlh = int.Parse((strings[1].Substring(0, strings[1].LastIndexOf("."))));
-							if (xlh < 0 || xlh >= 256)
+							if (xlh < 0 || xlh > 999)
 							{
 								continue;
 							}
@@ -643,12 +663,12 @@ namespace SDK.English.Fingerprint
 			if (inputIndex < listBox1.Items.Count)
 			{
 				string filename = zwRecorPath + "\\" + this.listBox1.Items[inputIndex].ToString();
-				DownChar(filename);
+				bool imported = DownChar(filename);
                 if (!CommonClass.isEnglish())
-				statusBar1.Text = listBox1.Items[inputIndex].ToString() + "导入完成";
+				statusBar1.Text = listBox1.Items[inputIndex].ToString() + (imported ? "导入完成" : "导入失败");
                 else
-                statusBar1.Text = listBox1.Items[inputIndex].ToString() + "Import succeeded!";
-				CommonClass.PlaySoundBeep();
+                statusBar1.Text = listBox1.Items[inputIndex].ToString() + (imported ? "Import succeeded!" : "Import failed!");
+				if (imported) CommonClass.PlaySoundBeep(); else CommonClass.PlaySoundBeep1();
 				inputIndex++;
 			}
 			else

@@ -183,11 +183,12 @@ namespace WincePda.EN.Barcode
                 dlg.Filter = "text(*.txt)|*.txt";
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
+                    bool saved;
                     if (dlg.FileName.Contains("."))
-                        saveFile(dlg.FileName);
+                        saved = saveFile(dlg.FileName);
                     else
-                        saveFile(dlg.FileName + ".txt");
-                    MessageBox.Show("Save file sucess");
+                        saved = saveFile(dlg.FileName + ".txt");
+                    MessageBox.Show(saved ? "Save file sucess" : "Save file failed");
                 }
             }
         }
@@ -196,21 +197,18 @@ namespace WincePda.EN.Barcode
         /// 将扫描结果保存到文件
         /// </summary>
         /// <param name="filePath"></param>
-        void saveFile(string filePath)
+        bool saveFile(string filePath)
         {
             string result = string.Empty;
             for (int i = 0; i < numBarcode.Count; i++)
             {
                 result += BarcodeContent[i] + "," + numBarcode[i] + "\r\n";
             }
-            CLR_Barcode_1D.SaveFile(filePath, result);
+            return CLR_Barcode_1D.SaveFile(filePath, result);
         }
 
         private void menuReadData_Click(object sender, EventArgs e)
         {
-            BarcodeContent.Clear();
-            numBarcode.Clear();
-
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "text(*.txt)|*.txt";
 
@@ -220,6 +218,8 @@ namespace WincePda.EN.Barcode
             {
                 return;
             }
+            BarcodeContent.Clear();
+            numBarcode.Clear();
 
             try
             {
@@ -279,6 +279,7 @@ namespace WincePda.EN.Barcode
         private void continuouslyScan()
         {
             //扫描间隔时间，这个可以根据情况，自己调整
+            if (isThread) return;   // 已在连续扫描
             isThread = true;
             iTime = (int)numericUpDown1.Value;
             scanThread = new Thread(new ThreadStart(ScanBarcode));
@@ -297,7 +298,8 @@ namespace WincePda.EN.Barcode
                 string str = CLR_Barcode_1D.Scan();
                 if (!string.IsNullOrEmpty(str))
                 {
-                    addBarcode(str);
+                    // the lists are changed on the form's thread only, where they are also read
+                    base.Invoke(new myThread(delegate { addBarcode(str); }));
                     if (listViewData.InvokeRequired)
                     {
                         base.Invoke(new myThread(showBarcode));

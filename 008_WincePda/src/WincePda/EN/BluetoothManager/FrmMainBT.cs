@@ -77,8 +77,9 @@ namespace WincePda.EN.BluetoothManager
                 FrmPrintBT f = new FrmPrintBT(targetName, targetAddress);
                 f.ShowDialog();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBoxEx.Instance.ShowError(ex.Message);
             }
         }
 

@@ -75,7 +75,7 @@ namespace WincePda.EN.BluetoothManager
                 if (client.Connected)
                 {
                     string strMsg = this.txtContent.Text + "\r\n\r\n\r\n";
-                    byte[] buffer = Encoding.ASCII.GetBytes(strMsg);
+                    byte[] buffer = Encoding.GetEncoding("GB2312").GetBytes(strMsg);
                     int aa = buffer.Length;
                     client.Client.Send(buffer, 0, buffer.Length, System.Net.Sockets.SocketFlags.None);
 
@@ -102,7 +102,7 @@ namespace WincePda.EN.BluetoothManager
             }
             finally
             {
-                this.btnPrint.Enabled = true;
+                this.btnPrint.Enabled = !this.btnConn.Enabled;
                 this.btnOpenFile.Enabled = true;
             }
         }
@@ -126,6 +126,7 @@ namespace WincePda.EN.BluetoothManager
                 StreamReader sr = new StreamReader(openFileDialog1.FileName, System.Text.Encoding.Default);
 
                 string content = sr.ReadToEnd();
+                sr.Close();
                 this.txtContent.Text = content;
 
 
@@ -323,6 +324,7 @@ namespace WincePda.EN.BluetoothManager
                                 }
                                 catch (Exception e)
                                 {
+                                    if (client != null) client.Close();
                                 }
                                 if (client.Connected)
                                 {
@@ -380,7 +382,7 @@ namespace WincePda.EN.BluetoothManager
                         StringBuilder sb = new StringBuilder();
                         sb.Append("            超市小票            \n");
                         sb.Append(string.Format("工号:{0} 终端号:{1}", "00001", "12345") + "\n");
-                        sb.Append(string.Format("单号:S{0}\n", DateTime.Now.ToString("yyyyMMddhhmmss010")) + "\n");
+                        sb.Append(string.Format("单号:S{0}\n", DateTime.Now.ToString("yyyyMMddHHmmss010")) + "\n");
                         sb.Append("商品\t数量\t单价\t金额\n");
 
                         sb.Append(new string('*', maxCharPerLine));
@@ -389,7 +391,7 @@ namespace WincePda.EN.BluetoothManager
                         sb.Append("方便面\t2\t3.0\t6.0\n");
                         sb.Append(new string('*', maxCharPerLine));
                         sb.Append(string.Format("合计:   数量:{0}\t金额:{1}\n", 6.5, 12.0));
-                        sb.Append(string.Format("时间:{0}\n", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss")));
+                        sb.Append(string.Format("时间:{0}\n", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
                         sb.Append("          请保留好小票!        ");
                         result = sb.ToString();
                         #endregion
@@ -405,7 +407,7 @@ namespace WincePda.EN.BluetoothManager
                         sb.Append(string.Format("车票代码:{0}\n", "244031118472"));
                         sb.Append(string.Format("线路:{0}\t至\t{1}\n", "宝安", "南宁"));
                         sb.Append(string.Format("乘车站:{0}\t到达站:{1}\n", "宝安", "南宁"));
-                        sb.Append(string.Format("乘车时间:{0}\n", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")));
+                        sb.Append(string.Format("乘车时间:{0}\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")));
                         sb.Append(string.Format("车型:{0}\t座号:{1}\n", "全票", 10));
                         sb.Append(string.Format("票价:{0}元\t检票口:{1}\n", "350.00", 10));
                         sb.Append(string.Format("售票点:{0}站\t班次:{1}\n", "宝安", "T2012"));

@@ -401,7 +401,8 @@ namespace WincePda.EN.BluetoothManager
                                     }
                                 }
                             }
-                            isConnect = true;
+                            isConnect = IsSelectPort ? serialPort.IsOpen : client.Connected;
+                            if (isConnect)
                             btnconn.Invoke(new EventHandler(delegate
                                        {
                                            btnconn.Text = Common.IsChinese ? "断开" : "Disconnection";
@@ -409,7 +410,7 @@ namespace WincePda.EN.BluetoothManager
                         }
                         catch (System.Exception ex)
                         {
-                            exe.ChangeMessage(Common.IsChinese ? "请重启程序或设备后重试! " : "Restart your device and  connection" + ex.Message);
+                            exe.ChangeMessage((Common.IsChinese ? "请重启程序或设备后重试! " : "Restart your device and  connection") + ex.Message);
                             System.Threading.Thread.Sleep(3000);
                         }
                     }), new WorkCompleteHandler(delegate()
@@ -437,7 +438,7 @@ namespace WincePda.EN.BluetoothManager
         {
             try
             {
-                if (IsSelectPort)
+                if (serialPort.IsOpen || bluetoothSerialPort != null)
                 {
                     if (serialPort != null)
                     {
@@ -454,7 +455,7 @@ namespace WincePda.EN.BluetoothManager
                         bluetoothSerialPort = null;
                     }
                 }
-                else
+                if (client != null || thrReceiveUii != null)
                 {
                     isConnect = false;
                     if (client != null)

@@ -225,11 +225,13 @@ namespace WincePda.EN.RFID14443A
             // ShowDialog blocks this form until the test screen closes, and the Mifare One and
             // UltraLight buttons open their screens the same way.
             test.ShowDialog();
+            test.Dispose();
         }
         private void buttonM1_Click(object sender, System.EventArgs e)
         {
             Mifare_One mi = new Mifare_One();
             mi.ShowDialog();
+            mi.Dispose();
         }
         private void buttonHelp_Click(object sender, System.EventArgs e)
         {
@@ -242,6 +244,7 @@ namespace WincePda.EN.RFID14443A
         {
             ultra_light ul = new ultra_light();
             ul.ShowDialog();
+            ul.Dispose();
         }
     }
 

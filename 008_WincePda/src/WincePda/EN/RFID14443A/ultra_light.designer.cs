@@ -57,7 +57,7 @@ namespace WincePda.EN.RFID14443A
             }
             catch (System.Exception)
             {
-            	
+            	this.textBoxRes.Text = "Look for card failure";
             }
         }
         

@@ -579,7 +579,7 @@ namespace WincePda.EN.RFID_14443B
             {
                 this.textBox1.Text = "The max of single sector of user area is 512 bytes!"; ;
             }
-            else if (int.Parse(this.textBox3.Text) > this.i)
+            else if (int.Parse(this.textBox3.Text) > 512 - int.Parse(this.textBox2.Text) - 1)
             {
                 this.textBox1.Text = "the demo only read the data within the single sector";
             }
@@ -617,18 +617,18 @@ namespace WincePda.EN.RFID_14443B
 
         /// <summary>
         /// Shows the remaining room in the user sector. An address of 100 gives i = 512 − 100 − 1 =
-        /// 411 and the label "0-411". An empty box restores the label but leaves i as it was.
+        /// 411 and the label "0-411". An empty or non-numeric box restores the label but leaves i as it was.
         /// </summary>
         private void textBox2_TextChanged_1(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.textBox2.Text))
+            int address;
+            if (!int.TryParse(this.textBox2.Text, out address))
             {
                 this.label5.Text = "0-512";
             }
             else
             {
-                // Non-numeric text makes int.Parse throw here.
-                this.i = 512 - int.Parse(this.textBox2.Text) - 1;
+                this.i = 512 - address - 1;
                 this.label5.Text = "0-" + this.i;
             }
         }
@@ -639,13 +639,14 @@ namespace WincePda.EN.RFID_14443B
         /// </summary>
         private void textBox5_TextChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.textBox5.Text))
+            int address;
+            if (!int.TryParse(this.textBox5.Text, out address))
             {
                 this.label8.Text = "0-256";
             }
             else
             {
-                this.i = 256 - int.Parse(this.textBox5.Text) - 1;
+                this.i = 256 - address - 1;
                 this.label8.Text = "0-" + this.i;
             }
         }
@@ -673,7 +674,7 @@ namespace WincePda.EN.RFID_14443B
             {
                 this.textBox1.Text = "the max of the system area is 256 bytes";
             }
-            else if (int.Parse(this.textBox4.Text) > this.i)
+            else if (int.Parse(this.textBox4.Text) > 256 - int.Parse(this.textBox5.Text) - 1)
             {
                 this.textBox1.Text = "Out of the range of the max length";
             }
@@ -1007,14 +1008,13 @@ namespace WincePda.EN.RFID_14443B
                     return;
                 }
 
-                // The buffer is filled from the start, and bytes after the input stay zero. The
-                // length passed is always 254, not the number of bytes entered.
+                // The buffer is filled from the start, and only the bytes entered are sent.
                 if (!getByteData(InputText.InputValue, ref pData))
                 {
                     return;
                 }
 
-                if (RF_ISO14443B_AT88SC6416_debug((uint)(pData.Length), pData, data) == 0)
+                if (RF_ISO14443B_AT88SC6416_debug((uint)(InputText.InputValue.Length / 2), pData, data) == 0)
                 {
                     this.textBox1.Text = "sending data to the subpanel successfully,"
                         + "returned data" + BitConverter.ToString(data, 0, data.Length);
@@ -1031,7 +1031,7 @@ namespace WincePda.EN.RFID_14443B
 
         /// <summary>
         /// Matches only when the whole string is hex digits. An empty string also matches, which
-        /// sends a frame of all zeros.
+        /// sends an empty frame.
         /// </summary>
         private bool isHex(string msg)
         {

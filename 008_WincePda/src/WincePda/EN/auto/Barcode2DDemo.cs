@@ -11,8 +11,8 @@ namespace WincePda.EN.auto
 {
     public class Barcode2DDemo : Form
     {
-        List<String> tiaoma_list;
-        List<int> tiaoma_num;
+        List<String> tiaoma_list = new List<string>();
+        List<int> tiaoma_num = new List<int>();
         private Label labelSuccess;
         private Label labelSum;
         private Label label5;
@@ -211,7 +211,7 @@ namespace WincePda.EN.auto
             catch (Exception ex)
             {
             }
-            if (this.labelSum.Text == SetNumber.ToString())
+            if (SetNumber > 0 && Convert.ToInt32(this.labelSum.Text) >= SetNumber)
             {
                 this.Close();
             }

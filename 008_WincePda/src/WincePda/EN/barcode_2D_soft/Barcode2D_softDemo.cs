@@ -108,7 +108,7 @@ namespace WincePda.EN.barcode_2D_soft
                 }
                 this.labelSuccess.Text = this.labelSum.Text = "0";
                 this.lblMode.Text = controlName["lblMode_2", "Barcode2D_softDemo"];
-                this.timerScan.Interval = (int)this.numericUpDown1.Value;
+                this.timerScan.Interval = Math.Max(1, (int)this.numericUpDown1.Value);
                 this.timerScan.Enabled = true;
                 return;
             }
@@ -171,6 +171,7 @@ namespace WincePda.EN.barcode_2D_soft
         {
             CodeTypeForm ctf = new CodeTypeForm();
             ctf.ShowDialog();
+            ctf.Dispose();
             this.btnScan.Focus();
         }
 
@@ -181,8 +182,8 @@ namespace WincePda.EN.barcode_2D_soft
         {
             try
             {
-                int hashCam = (int)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1);
-                int hashSdl = (int)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1);
+                int hashCam = (int)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1) ?? -1);
+                int hashSdl = (int)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1) ?? -1);
                 if (hashCam == 4 || hashSdl == 4)
                 {
                     Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags",
@@ -227,7 +228,7 @@ namespace WincePda.EN.barcode_2D_soft
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            timerScan.Interval = (int)this.numericUpDown1.Value;
+            timerScan.Interval = Math.Max(1, (int)this.numericUpDown1.Value);
         }
 
     }

@@ -115,6 +115,9 @@ namespace WincePda.EN.barcode_2D_soft
                     return false;
                 }
             }
+            // SND_ASYNC plays on after the call returns: the buffer stays pinned until the next sound replaces it
+            private static GCHandle playing;
+
             /// <summary>
             /// 播放流中的声音数据
             /// </summary>
@@ -124,7 +127,10 @@ namespace WincePda.EN.barcode_2D_soft
                 // holds a complete WAV image rather than a file name.
                 Byte[] btResource = new Byte[stream.Length];
                 stream.Read(btResource, 0, (int)stream.Length);
+                GCHandle previous = playing;
+                playing = GCHandle.Alloc(btResource, GCHandleType.Pinned);
                 WCE_PlaySoundBytes(btResource, IntPtr.Zero, (int)(Flags.SND_MEMORY | Flags.SND_ASYNC));
+                if (previous.IsAllocated) previous.Free();
             }
 
             /// <summary>
@@ -153,14 +159,16 @@ namespace WincePda.EN.barcode_2D_soft
 
                 // FileMode.Create truncates any existing file. Each list item becomes one line,
                 // and an empty list leaves an empty file.
-                FileStream fs = new FileStream(filepath, FileMode.Create, FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs, Encoding.Default);
-                for (int i = 0; i < contentStr.Count; i++)
+                using (FileStream fs = new FileStream(filepath, FileMode.Create, FileAccess.Write))
                 {
-                    sw.WriteLine(contentStr[i]);
+                    StreamWriter sw = new StreamWriter(fs, Encoding.Default);
+                    for (int i = 0; i < contentStr.Count; i++)
+                    {
+                        sw.WriteLine(contentStr[i]);
+                    }
+                    sw.Close();
+                    fs.Close();
                 }
-                sw.Close();
-                fs.Close();
                 return true;
             }
             catch (Exception)
@@ -179,12 +187,14 @@ namespace WincePda.EN.barcode_2D_soft
             {
                 // Append creates the file if it is missing. The text is written exactly as given
                 // with no newline added, so callers must include their own separators.
-                FileStream fs = new FileStream(filePath, FileMode.Append, FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs, Encoding.Default);
+                using (FileStream fs = new FileStream(filePath, FileMode.Append, FileAccess.Write))
+                {
+                    StreamWriter sw = new StreamWriter(fs, Encoding.Default);
 
-                sw.Write(conternStr);
-                sw.Close();
-                fs.Close();
+                    sw.Write(conternStr);
+                    sw.Close();
+                    fs.Close();
+                }
                 return true;
             }
             catch (Exception)
@@ -229,12 +239,14 @@ namespace WincePda.EN.barcode_2D_soft
                 }
 
                 fileContent = new List<string>();
-                StreamReader sr = new StreamReader(filepath, Encoding.Default);
-                while (!sr.EndOfStream)
+                using (StreamReader sr = new StreamReader(filepath, Encoding.Default))
                 {
-                    fileContent.Add(sr.ReadLine());
+                    while (!sr.EndOfStream)
+                    {
+                        fileContent.Add(sr.ReadLine());
+                    }
+                    sr.Close();
                 }
-                sr.Close();
                 return true;
             }
             catch (Exception)

@@ -333,7 +333,7 @@ namespace WincePda.EN.auto.ISO14443A
         /// <param name="dataW"></param>
         public static bool M1_WriteData(int sector, int block, byte[] dataW)
         {
-            if (sector < 0 || sector > 40)
+            if (sector < 0 || sector > 39)
             {
                 return false;
             }
@@ -371,7 +371,7 @@ namespace WincePda.EN.auto.ISO14443A
         /// </summary>
         public static bool M1_ReadData(int sector, int block, ref byte[] dataInBlock)
         {
-            if (sector < 0 || sector > 40)
+            if (sector < 0 || sector > 39)
             {
                 return false;
             }

@@ -187,7 +187,7 @@ namespace WincePda.EN.auto.ISO14443A
             {
                 btnTest_Click(null, null);
             }
-            if (labelSum.Text == SetNumber.ToString())
+            if (Convert.ToInt32(labelSum.Text) >= SetNumber)
             {
                 timerScan.Enabled = false;
                 this.Close();

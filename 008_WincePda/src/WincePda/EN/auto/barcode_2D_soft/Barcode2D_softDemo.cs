@@ -57,8 +57,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
             // 日志统计 
             labelSuccess.Text = "0";
             labelSum.Text = "0";
-            // If this returns 0, the first tick already makes labelSum "1", so the equality test
-            // in timerScan_Tick never matches and the form does not close by itself.
+            // If this returns 0, timerScan_Tick has no target and the form does not close by itself.
             SetNumber = WebSetNumber.Read_Test_Number("2D_Soft");
             lblSetNumber.Text = SetNumber.ToString();
             // 解码模式 选择  扫描模式
@@ -239,7 +238,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
                 txt_barcode.Text = txt_barcode.Text + "\r\n";
             }
             //自动测试，记录日志
-            if (labelSum.Text == SetNumber.ToString())
+            if (SetNumber > 0 && Convert.ToInt32(labelSum.Text) >= SetNumber)
                 this.Close();
         }
 
@@ -266,11 +265,11 @@ namespace WincePda.EN.auto.barcode_2D_soft
         {
             try
             {
-                // A missing value reads as the default -1, which leaves the registry untouched. A
+                // A missing key or value reads as -1, which leaves the registry untouched. A
                 // stored value that is not an integer makes the cast throw, and the catch swallows
                 // it.
-                int state = (int)Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1);
-                int state2 = (int)Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1);
+                int state = (int)(Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1) ?? -1);
+                int state2 = (int)(Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1) ?? -1);
                 // If either driver's Flags equals 4, CAM and SDL are set to 0 and CameraDriver to
                 // 4. The new settings take effect only after a device restart.
                 if (state == 4 || state2 == 4)
@@ -290,8 +289,8 @@ namespace WincePda.EN.auto.barcode_2D_soft
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
             // The interval follows the control, which ranges from 0 to 3000 in steps of 100 and
-            // starts at 1000 ms.
-            timerScan.Interval = (int)numericUpDown1.Value;
+            // starts at 1000 ms; 0 runs the timer at its shortest interval, 1 ms.
+            timerScan.Interval = Math.Max(1, (int)numericUpDown1.Value);
         }
     }
 }
