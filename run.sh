@@ -33,7 +33,7 @@ export FONTCONFIG_FILE="$run/fonts.conf"
 build() { dotnet build "$repo/tests/tests.csproj" -c $cfg -nologo -v q "$@"; }
 
 deploy_ping() {
-  cp "$repo/006_PingTest/bin/$cfg/net48/"{Ping.exe,Ping.exe.config,OpenNETCF.Net.dll,libcoredll.so} "/Flash Disk/App_EN/"
+  cp "$repo/Ping/bin/$cfg/net48/"{Ping.exe,Ping.exe.config,OpenNETCF.Net.dll,libcoredll.so} "/Flash Disk/App_EN/"
 }
 
 standin_server() {
@@ -59,7 +59,7 @@ case "${1:-}" in
     build; deploy_ping; standin_server
     cd / && pda_mono "$repo/launcher/bin/$cfg/net48/C5000W_Test_DotNet.exe" ;;
   ping)
-    build; cd / && pda_mono "$repo/006_PingTest/bin/$cfg/net48/Ping.exe" ;;
+    build; cd / && pda_mono "$repo/Ping/bin/$cfg/net48/Ping.exe" ;;
   pingtest)
     build; cd / && pda_mono "$repo/007_PingTest/bin/$cfg/net48/PingTest.exe" ;;
   *) sed -n '2,7p' "$0"; exit 2 ;;
