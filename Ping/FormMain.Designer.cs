@@ -101,7 +101,7 @@ namespace PingTest
             this.radioButton_GPRS.TabIndex = 8;
             this.radioButton_GPRS.TabStop = false;
             this.radioButton_GPRS.Text = "External";
-            this.radioButton_GPRS.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton_GPRS.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
             // radioButton_WIFI
             // 
@@ -111,7 +111,7 @@ namespace PingTest
             this.radioButton_WIFI.TabIndex = 9;
             this.radioButton_WIFI.TabStop = false;
             this.radioButton_WIFI.Text = "Internal";
-            this.radioButton_WIFI.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton_WIFI.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
             // lblTotal
             // 

@@ -27,8 +27,8 @@ namespace PingTest
         String data = "wwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwwww12345678";
         OpenNETCF.Net.NetworkInformation.PingOptions po = new OpenNETCF.Net.NetworkInformation.PingOptions(128, false);
         OpenNETCF.Net.NetworkInformation.PingReply reply = null;
-        object oj = new object();
-        bool flag = false;
+        object resultLock = new object();
+        bool apShown = false;
 
         public FormMain()
         {
@@ -63,7 +63,7 @@ namespace PingTest
                 if (m_wzc == null) return;     // if the device is not in the list for some reason then bail
                 foreach (var item in m_wzc.PreferredAccessPoints)
                 {
-                    txtAP.Text = item.Name.ToString();
+                    txtAP.Text = item.Name;
                 }
                 foreach (var item in m_wzc.NearbyAccessPoints)
                 {
@@ -147,13 +147,13 @@ namespace PingTest
             }
             catch (Exception ex)
             {
-                txtData.Text = "Error:" + ex.Message.ToString() + "\r\n" + txtData.Text;     //返回出错信息
+                txtData.Text = "Error:" + ex.Message + "\r\n" + txtData.Text;     //返回出错信息
                 fail++;     //失败次数
             }
             Total++;        //总次数
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radioButton_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton_GPRS.Checked)
             {
@@ -167,7 +167,7 @@ namespace PingTest
                 string ip = WincePda.Chinese.CheckNet.getSerAP_IP();
                 if (!string.IsNullOrEmpty(ip))
                 {
-                    txtIP.Text = ip.Substring(0, ip.LastIndexOf(".")) + ".1"; ;
+                    txtIP.Text = ip.Substring(0, ip.LastIndexOf(".")) + ".1";
                 }
             }
         }
@@ -193,11 +193,11 @@ namespace PingTest
         /// </summary>
         private void ShowResults()
         {
-            lock (oj)
+            lock (resultLock)
             {
                 if (Total > 0)
                 {
-                    Loss = System.Math.Round((double)fail / (double)Total * 100, 3);        //计算失败率
+                    Loss = System.Math.Round((double)fail / Total * 100, 3);        //计算失败率
                     txtData.Text = "Total:" + Total.ToString() + "\r\nSuccess:" + Success.ToString() + "\r\nFailed:" + fail.ToString() + "\r\nLoss:" + Loss.ToString() + "%";        //Ping结果
                 }
             }
@@ -301,7 +301,7 @@ namespace PingTest
                 if (m_wzc == null) return;     // if the device is not in the list for some reason then bail
                 foreach (var item in m_wzc.PreferredAccessPoints)
                 {
-                    txtAP.Text = item.Name.ToString();
+                    txtAP.Text = item.Name;
                 }
                 foreach (var item in m_wzc.NearbyAccessPoints)
                 {
@@ -329,16 +329,16 @@ namespace PingTest
             if (e.KeyCode == Keys.F9)
             {
 
-                if (flag)
+                if (apShown)
                 {
-                    flag = false;
+                    apShown = false;
                     this.txtData.Size = new System.Drawing.Size(234, 158);
 
                     label1.Visible = txtAP.Visible = txtAPvalue.Visible = false;
                 }
                 else
                 {
-                    flag = true;
+                    apShown = true;
                     this.txtData.Size = new System.Drawing.Size(234, 130);
                     label1.Visible = txtAP.Visible = txtAPvalue.Visible = true;
                     FindWirelessAdapter();

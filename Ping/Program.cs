@@ -14,9 +14,9 @@ namespace PingTest
         [MTAThread]
         static void Main()
         {
-            IntPtr wpData = CreateEvent(IntPtr.Zero, false, true, "pingTest");//创建内核事件  
-            int Handle = WaitForSingleObject(wpData, 0);                     //判断事件否存在
-            if (Handle != 0)
+            IntPtr stateEvent = CreateEvent(IntPtr.Zero, false, true, "pingTest");//创建内核事件  
+            int waitResult = WaitForSingleObject(stateEvent, 0);                     //判断事件否存在
+            if (waitResult != 0)
             {
                 MessageBox.Show("Programs are running!");
                 return;

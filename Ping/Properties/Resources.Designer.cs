@@ -20,8 +20,7 @@ namespace PingTest.Properties
             {
                 if ((_resMgr == null))
                 {
-                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager("PingTest.Properties.Resources", typeof(Resources).Assembly);
-                    _resMgr = temp;
+                    _resMgr = new System.Resources.ResourceManager("PingTest.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return _resMgr;
             }
