@@ -60,7 +60,7 @@ namespace PingTest
         PingOptions po = new PingOptions(128, false);
         PingReply reply = null;
 
-        object oj = new object(); 
+        object resultLock = new object(); 
         
         //控件定义
         private Label lblIP;
@@ -132,7 +132,7 @@ namespace PingTest
                     txtData.Text = "";
                 }
 
-                if (reply.Status == 0)//test success
+                if (reply.Status == IPStatus.Success)//test success
                 {
                     address = reply.Address.ToString();
                     buffef = reply.Buffer.Length.ToString();
@@ -150,14 +150,14 @@ namespace PingTest
             }
             catch (Exception ea)
             {
-                txtData.Text = "Error:" + ea.Message.ToString() + "\r\n" + txtData.Text;//show results
+                txtData.Text = "Error:" + ea.Message + "\r\n" + txtData.Text;//show results
                 fail++;
             }
             Total++;
 
         }
 
-        private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
+        private void radioButton_CheckedChanged(object sender, System.EventArgs e)
         {
             if (radioButton_GPRS.Checked)
             {
@@ -194,11 +194,11 @@ namespace PingTest
         private void ShowResults()
         {
 
-            lock (oj)
+            lock (resultLock)
             {
                 if (Total > 0)
                 {
-                    Loss = Math.Round((double)fail / (double)Total * 100.000, 3);//丢包率
+                    Loss = Math.Round((double)fail / Total * 100.000, 3);//丢包率
                     txtData.Text = "Total:" + Total.ToString() + "\r\nSuccess:" + Success.ToString() + "\r\nFailed:" + fail.ToString() + "\r\nLoss:" + Loss.ToString() + "%";
                 }
             }
@@ -366,7 +366,7 @@ public static extern IntPtr CreateEvent(IntPtr lpEventAttributes, [MarshalAs(Unm
             this.radioButton_GPRS.Size = new System.Drawing.Size(116, 20);
             this.radioButton_GPRS.TabIndex = 8;
             this.radioButton_GPRS.Text = "GPRS_Ping";
-            this.radioButton_GPRS.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton_GPRS.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
             // radioButton_WIFI
             // 
@@ -376,7 +376,7 @@ public static extern IntPtr CreateEvent(IntPtr lpEventAttributes, [MarshalAs(Unm
             this.radioButton_WIFI.TabIndex = 9;
             this.radioButton_WIFI.TabStop = false;
             this.radioButton_WIFI.Text = "WiFi_Ping";
-            this.radioButton_WIFI.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton_WIFI.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
             // lblTotal
             // 
