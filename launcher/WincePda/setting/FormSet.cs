@@ -176,7 +176,7 @@ namespace WincePda.setting
             this.buttonCancel.Size = new System.Drawing.Size(64, 26);
             this.buttonCancel.TabIndex = 9;
             this.buttonCancel.Text = "Cancel";
-            this.buttonCancel.Click += new System.EventHandler(this.button2_Click);
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // checkBoxUHF
             // 
@@ -395,70 +395,70 @@ namespace WincePda.setting
 
                 if (checkBoxWifi.Checked)
                 {
-                    clsXMl.AddXmlNode("WIFI", "WIFI", 7);
+                    clsXMl.AddXmlNode("WIFI", fm_function.wifiDemo, fm_imageIndex.imageWifi);
                 }
                 if (checkBox1D.Checked)
                 {
-                    clsXMl.AddXmlNode("1D Barcode", "1D", 1);
+                    clsXMl.AddXmlNode("1D Barcode", fm_function.barcode_1D, fm_imageIndex.image1D);
                 }
                 if (checkBox2D.Checked)
                 {
-                    clsXMl.AddXmlNode("2D Barcode", "2D", 2);
+                    clsXMl.AddXmlNode("2D Barcode", fm_function.barcode_2D, fm_imageIndex.image2D);
                 }
                 if (checkBox2D_soft.Checked)
                 {
-                    clsXMl.AddXmlNode("2D Barcode S", "2D_soft", 14);
+                    clsXMl.AddXmlNode("2D Barcode S", fm_function.barcode_2Dsoft, fm_imageIndex.image2D_soft);
                 }
                 if (checkBox14443A.Checked)
                 {
-                    // 14443A, 14443B, 15693 and 125K all pass 3 as the third argument, so only
+                    // 14443A, 14443B, 15693 and 125K all pass the RFID image as the third argument, so only
                     // their first two arguments tell them apart.
-                    clsXMl.AddXmlNode("14443A", "HF_14443A", 3);
+                    clsXMl.AddXmlNode("14443A", fm_function.iso14443A, fm_imageIndex.imageRFID);
                 }
                 if (checkBox14443B.Checked)
                 {
-                    clsXMl.AddXmlNode("14443B", "HF_14443B", 3);
+                    clsXMl.AddXmlNode("14443B", fm_function.iso14443B, fm_imageIndex.imageRFID);
                 }
                 if (checkBox15693.Checked)
                 {
-                    clsXMl.AddXmlNode("15693", "HF_15693", 3);
+                    clsXMl.AddXmlNode("15693", fm_function.iso15693, fm_imageIndex.imageRFID);
                 }
                 if (checkBox125K.Checked)
                 {
-                    clsXMl.AddXmlNode("125K", "LF", 3);
+                    clsXMl.AddXmlNode("125K", fm_function.iso125K, fm_imageIndex.imageRFID);
                 }
 
                 if (checkBoxgprs.Checked)
                 {
-                    clsXMl.AddXmlNode("GPRS", "GPRS", 5);
+                    clsXMl.AddXmlNode("GPRS", fm_function.gprsDemo, fm_imageIndex.imageGprs);
                 }
                 if (checkBoxGps.Checked)
                 {
-                    clsXMl.AddXmlNode("GPS", "GPS", 6);
+                    clsXMl.AddXmlNode("GPS", fm_function.gpsDemo, fm_imageIndex.imageGps);
                 }
                 if (checkBoxPsam.Checked)
                 {
-                    clsXMl.AddXmlNode("Psam", "PSAM", 17);
+                    clsXMl.AddXmlNode("Psam", fm_function.iPsam, fm_imageIndex.psam);
                 }
                 if (checkBoxCame.Checked)
                 {
-                    clsXMl.AddXmlNode("Camera", "Camera", 4);
+                    clsXMl.AddXmlNode("Camera", fm_function.iCamera, fm_imageIndex.imageCamera);
                 }
                 if (checkBoxBluetooth.Checked)
                 {
-                    clsXMl.AddXmlNode("Bluetooth", "BlueTooth", 8);
+                    clsXMl.AddXmlNode("Bluetooth", fm_function.bluetooth, fm_imageIndex.imageBluetooth);
                 }
                 if (checkBoxCom.Checked)
                 {
-                    clsXMl.AddXmlNode("Serial Test", "COM", 9);
+                    clsXMl.AddXmlNode("Serial Test", fm_function.iComTest, fm_imageIndex.iCom);
                 }
                 if (checkBoxUHF.Checked)
                 {
-                    clsXMl.AddXmlNode("UHF", "UHF", 10);
+                    clsXMl.AddXmlNode("UHF", fm_function.iUHF, fm_imageIndex.imageUHF);
                 }
                 if (checkBoxFinger.Checked)
                 {
-                    clsXMl.AddXmlNode("Fingerprint", "zhiwen", 13);
+                    clsXMl.AddXmlNode("Fingerprint", fm_function.iFinger, fm_imageIndex.iFingerprint);
                 }
 
                 // Close runs only when every write succeeded; an exception skips it, is shown, and
@@ -587,7 +587,7 @@ namespace WincePda.setting
         /// Setting DialogResult closes a form shown modally, and the configuration file stays
         /// unchanged.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
         }
