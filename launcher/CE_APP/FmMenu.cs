@@ -232,8 +232,8 @@ namespace CE_APP
             baseItems.Clear();
             ListViewItem item0 = new ListViewItem();
             item0.Text = "Device Info";
-            item0.Tag = "SysInfo";
-            item0.ImageIndex = 0;
+            item0.Tag = fm_function.SysInfo;
+            item0.ImageIndex = fm_imageIndex.imageSysInfo;
             baseItems.Add(item0);
 
             try
@@ -247,20 +247,19 @@ namespace CE_APP
                             try
                             {
                                 ListViewItem item = new ListViewItem();
-                                item.Text = node.ChildNodes[0].InnerText.ToString();
-                                item.Tag = node.ChildNodes[1].InnerText.ToString();
+                                item.Text = node.ChildNodes[0].InnerText;
+                                item.Tag = node.ChildNodes[1].InnerText;
                                 // A tag that names an existing file gets its own icon, appended to
                                 // the image list. A keyword tag such as 1D takes its configured
                                 // index instead, for example 1 for the 1D barcode icon.
                                 if (File.Exists(item.Tag.ToString()))
                                 {
-                                    System.Drawing.Icon ss = CommonClass.GetIcon(item.Tag.ToString(), true);
-                                    imageList1.Images.Add(ss);
+                                    imageList1.Images.Add(CommonClass.GetIcon(item.Tag.ToString(), true));
                                     item.ImageIndex = imageList1.Images.Count - 1;
                                 }
                                 else
                                 {
-                                    item.ImageIndex = Convert.ToInt32(node.ChildNodes[2].InnerText.ToString());
+                                    item.ImageIndex = Convert.ToInt32(node.ChildNodes[2].InnerText);
                                 }
                                 baseItems.Add(item);
                             }
@@ -284,8 +283,7 @@ namespace CE_APP
                 ListViewItem item = new ListViewItem();
                 item.Text = "C_Emulator";
                 item.Tag = path;
-                System.Drawing.Icon ss = CommonClass.GetIcon(path, true);
-                imageList1.Images.Add(ss);
+                imageList1.Images.Add(CommonClass.GetIcon(path, true));
                 item.ImageIndex = imageList1.Images.Count - 1;
                 baseItems.Add(item);
             }
@@ -306,49 +304,49 @@ namespace CE_APP
                 string item = listView1.FocusedItem.Tag.ToString();
                 switch (item)
                 {
-                    case "1D":
+                    case fm_function.barcode_1D:
                         {
                             WincePda.EN.Barcode.Barcode1DDemo d = new WincePda.EN.Barcode.Barcode1DDemo();
                             d.ShowDialog();
                         }
                         break;
-                    case "2D":
+                    case fm_function.barcode_2D:
                         {
                             WincePda.EN.auto.Barcode2DDemo d = new WincePda.EN.auto.Barcode2DDemo();
                             d.ShowDialog();
                         }
                         break;
-                    case "2D_soft":
+                    case fm_function.barcode_2Dsoft:
                         {
                             _2D_S.MainForm d = new _2D_S.MainForm();
                             d.ShowDialog();
                         }
                         break;
-                    case "LF":
+                    case fm_function.iso125K:
                         {
                             WincePda.EN.LF.Form125K d = new WincePda.EN.LF.Form125K();
                             d.ShowDialog();
                         }
                         break;
-                    case "HF_14443A":
+                    case fm_function.iso14443A:
                         {
                             WincePda.EN.RFID14443A.ISO14443AMain d = new WincePda.EN.RFID14443A.ISO14443AMain();
                             d.ShowDialog();
                         }
                         break;
-                    case "HF_14443B":
+                    case fm_function.iso14443B:
                         {
                             WincePda.EN.RFID_14443B.RFID_14443B d = new WincePda.EN.RFID_14443B.RFID_14443B();
                             d.ShowDialog();
                         }
                         break;
-                    case "HF_15693":
+                    case fm_function.iso15693:
                         {
                             WincePda.EN.ISO15693.FmIOS15693TestCard d = new WincePda.EN.ISO15693.FmIOS15693TestCard();
                             d.ShowDialog();
                         }
                         break;
-                    case "GPRS":
+                    case fm_function.gprsDemo:
                         {
                             // GPRS has no in-process dialog. The tag is replaced with the path of
                             // GPRS.exe under CommonClass.getCurPath(), so the launch step after
@@ -356,80 +354,80 @@ namespace CE_APP
                             item = CommonClass.getCurPath() + "\\GPRS.exe";
                         }
                         break;
-                    case "GPS":
+                    case fm_function.gpsDemo:
                         {
                             WincePda.EN.GPS.GpsDemo d = new WincePda.EN.GPS.GpsDemo(true);
                             d.ShowDialog();
                         }
                         break;
-                    case "PSAM":
+                    case fm_function.iPsam:
                         {
                             WincePda.EN.PSAM.PsamMain d = new WincePda.EN.PSAM.PsamMain(true);
                             d.ShowDialog();
                         }
                         break;
-                    case "COM":
+                    case fm_function.iComTest:
                         {
                             WincePda.EN.Serial.SerialForm d = new WincePda.EN.Serial.SerialForm(true);
                             d.ShowDialog();
                         }
                         break;
-                    case "BlueTooth":
+                    case fm_function.bluetooth:
                         {
                             WincePda.EN.BluetoothManager.FrmMainBT d = new WincePda.EN.BluetoothManager.FrmMainBT();
                             d.ShowDialog();
                         }
                         break;
-                    case "UHF":
+                    case fm_function.iUHF:
                         {
                             WincePda.EN.RFID_UHF_Reader.frmMain d = new WincePda.EN.RFID_UHF_Reader.frmMain();
                             d.ShowDialog();
                         }
                         break;
-                    case "zhiwen":
+                    case fm_function.iFinger:
                         {
                             FrmFingerprint d = new FrmFingerprint();
                             d.ShowDialog();
                         }
                         break;
-                    case "WIFI":
+                    case fm_function.wifiDemo:
                         {
                             WincePda.EN.WIFI.FmWIFI d = new WincePda.EN.WIFI.FmWIFI();
                             d.ShowDialog();
                         }
                         break;
-                    case "Camera":
+                    case fm_function.iCamera:
                         {
                             WincePda.EN.Camera.FrmCamera d = new WincePda.EN.Camera.FrmCamera();
                             d.ShowDialog();
                         }
                         break;
-                    case "USBModeSwitch":
+                    case fm_function.USBModeSwitch:
                         {
                             WincePda.EN.USBModeSwitch.USBModeSwitch d = new WincePda.EN.USBModeSwitch.USBModeSwitch();
                             d.ShowDialog();
                         }
                         break;
-                    case "update":
+                    case fm_function.iUpdate:
                         {
                             // Uses the device-specific value chosen in InitializeSystem.
                             WincePda.EN.Update.FmListDown fd = new WincePda.EN.Update.FmListDown(downFileMiaoshu);
                             fd.ShowDialog();
                         }
                         break;
-                    case "SysInfo":
+                    case fm_function.SysInfo:
                         {
                             WincePda.EN.fmSysInfo_C5 fd = new WincePda.EN.fmSysInfo_C5();
                             fd.ShowDialog();
                         }
                         break;
-                    case "BackLight":
+                    case fm_function.backlight:
                         {
                             WincePda.EN.BackLight.frmBackLight fd = new WincePda.EN.BackLight.frmBackLight();
                             fd.ShowDialog();
                         }
                         break;
-                    case "AddLink":
+                    case fm_function.addLink:
                         {
                             // The handler added here puts the chosen program into both the grid
                             // and the configuration.
@@ -443,7 +441,7 @@ namespace CE_APP
                 // nothing.
                 if (File.Exists(item))
                 {
-                    Process p = Process.Start(item, "");
+                    Process.Start(item, "");
                 }
             }
             catch (Exception ex)
@@ -466,8 +464,7 @@ namespace CE_APP
             ListViewItem item = new ListViewItem();
             item.Tag = path;
             item.Text = e.fileName;
-            System.Drawing.Icon ss = CommonClass.GetIcon(path, true);
-            imageList1.Images.Add(ss);
+            imageList1.Images.Add(CommonClass.GetIcon(path, true));
             item.ImageIndex = imageList1.Images.Count - 1;
             listView1.Items.Insert(this.listView1.Items.Count - 1, item);
             clsXMl.AddXmlNode(e.fileName, path, 0);
@@ -568,8 +565,7 @@ namespace CE_APP
         {
             try
             {
-                string deviceName = null;
-                string times = ser.getSysTime(deviceName);
+                string times = ser.getSysTime(null);
                 string[] split = times.Split(' ');
                 string[] split1 = split[0].Split('-');
                 int year = int.Parse(split1[0]);
@@ -743,26 +739,22 @@ namespace CE_APP
         /// </summary>
         private void menuItemCe_Click(object sender, EventArgs e)
         {
-            string gprsPath = string.Empty;
-            string gprsPath_des = string.Empty;
-            string gprsPath_sys = string.Empty;
-
-            gprsPath = @"/Flash Disk/App_EN/C_Emulator.lnk";
-            gprsPath_des = @"/Windows/StartUp/C_Emulator.lnk";
-            gprsPath_sys = @"/SysDisk/StartUp/C_Emulator.lnk";
+            string cePath = @"/Flash Disk/App_EN/C_Emulator.lnk";
+            string cePath_des = @"/Windows/StartUp/C_Emulator.lnk";
+            string cePath_sys = @"/SysDisk/StartUp/C_Emulator.lnk";
 
             if (menuItemCe.Checked == true)
             {
-                if (System.IO.File.Exists(gprsPath_des))
+                if (System.IO.File.Exists(cePath_des))
                 {
-                    System.IO.FileInfo fileInfo = new System.IO.FileInfo(gprsPath_des);
+                    System.IO.FileInfo fileInfo = new System.IO.FileInfo(cePath_des);
                     fileInfo.Attributes = fileInfo.Attributes & ~System.IO.FileAttributes.ReadOnly & ~System.IO.FileAttributes.Hidden;
-                    System.IO.File.Delete(gprsPath_des);
+                    System.IO.File.Delete(cePath_des);
                     try
                     {
-                        fileInfo = new System.IO.FileInfo(gprsPath_sys);
+                        fileInfo = new System.IO.FileInfo(cePath_sys);
                         fileInfo.Attributes = fileInfo.Attributes & ~System.IO.FileAttributes.ReadOnly & ~System.IO.FileAttributes.Hidden;
-                        System.IO.File.Delete(gprsPath_sys);
+                        System.IO.File.Delete(cePath_sys);
                     }
                     catch (Exception) { }
                     menuItemCe.Checked = false;
@@ -770,12 +762,12 @@ namespace CE_APP
             }
             else
             {
-                if (System.IO.File.Exists(gprsPath))
+                if (System.IO.File.Exists(cePath))
                 {
-                    System.IO.File.Copy(gprsPath, gprsPath_des, true);
+                    System.IO.File.Copy(cePath, cePath_des, true);
                     try
                     {
-                        System.IO.File.Copy(gprsPath, gprsPath_sys, true);
+                        System.IO.File.Copy(cePath, cePath_sys, true);
                     }
                     catch (Exception) { }
                     menuItemCe.Checked = true;
@@ -808,16 +800,14 @@ namespace CE_APP
             if (CheckNet.checkNet())
             {
                 ser.Url = Str_UrlLocal;
-                bool b = SetTime();
-                if (b)
+                if (SetTime())
                 {
                     MessageBox.Show("set time ok");
                 }
                 else
                 {
                     ser.Url = Str_UrlOut;
-                    bool bout = SetTime();
-                    if (bout)
+                    if (SetTime())
                     {
                         MessageBox.Show("set time ok");
                     }
@@ -846,7 +836,7 @@ namespace CE_APP
                 string pingPath = "/Flash Disk/App_EN/Ping.exe";
                 if (System.IO.File.Exists(pingPath))
                 {
-                    Process p = Process.Start(pingPath, "");
+                    Process.Start(pingPath, "");
                 }
                 else
                 {
@@ -868,7 +858,7 @@ namespace CE_APP
                 string path = "/Flash Disk/App_EN/Socket_Client.exe";
                 if (System.IO.File.Exists(path))
                 {
-                    Process p = Process.Start(path, "");
+                    Process.Start(path, "");
                 }
                 else
                 {
@@ -903,7 +893,7 @@ namespace CE_APP
                 string PATH = "/Flash Disk/App_EN/ScreenTest.exe";
                 if (System.IO.File.Exists(PATH))
                 {
-                    System.Diagnostics.Process p = System.Diagnostics.Process.Start(PATH, "");
+                    System.Diagnostics.Process.Start(PATH, "");
                 }
                 else
                 {
@@ -932,9 +922,9 @@ namespace CE_APP
                 {
                     RegistryKey rootKey = Registry.LocalMachine;
                     RegistryKey aimKey = rootKey.OpenSubKey("ControlPanel");
-                    RegistryKey tt = aimKey.OpenSubKey("SystemVersion");
-                    string SubBoard = tt.GetValue("SubBoard").ToString();
-                    tt.Close();
+                    RegistryKey versionKey = aimKey.OpenSubKey("SystemVersion");
+                    string SubBoard = versionKey.GetValue("SubBoard").ToString();
+                    versionKey.Close();
                     aimKey.Close();
                     rootKey.Close();
                     bool gprs = false;
@@ -945,7 +935,7 @@ namespace CE_APP
                         switch (node.Name)
                         {
                             case "Item":
-                                if (node.ChildNodes[0].InnerText.ToString() == "GPRS")
+                                if (node.ChildNodes[0].InnerText == "GPRS")
                                 {
                                     gprs = true;
                                 }
@@ -957,16 +947,16 @@ namespace CE_APP
                     }
                     if (gprs && Int32.Parse(SubBoard) > 40)
                     {
-                        Process p = Process.Start(path_gprs, "");
+                        Process.Start(path_gprs, "");
                     }
                     else
                     {
-                        Process p = Process.Start(path_no, "");
+                        Process.Start(path_no, "");
                     }
                 }
                 catch (Exception)
                 {
-                    Process p = Process.Start(path_no, "");
+                    Process.Start(path_no, "");
                 }
             }
             else
@@ -1042,8 +1032,7 @@ namespace CE_APP
             {
                 // A false return shows the hardware requirement message and leaves the device
                 // running.
-                bool b = system_restart();
-                if (b == false)
+                if (!system_restart())
                 {
                     System.Windows.Forms.MessageBox.Show("Use the function of handsets must be V6 motherboard hardware, after April 2013 system, please confirm your device is in line with the requirements");
                 }
@@ -1058,8 +1047,7 @@ namespace CE_APP
             if (dr == DialogResult.Yes)
             {
                 // A false return shows the same requirement message as the restart handler.
-                bool b = PowerDownSystem();
-                if (b == false)
+                if (!PowerDownSystem())
                 {
                     System.Windows.Forms.MessageBox.Show("Use the function of handsets must be V6 motherboard hardware, after April 2013 system, please confirm your device is in line with the requirements");
                 }
