@@ -46,7 +46,7 @@ namespace _2D_S
             // timerScan
             // 
             this.timerScan.Interval = 1000;
-            this.timerScan.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerScan.Tick += new System.EventHandler(this.timerScan_Tick);
             // 
             // txt_barcode
             // 
@@ -173,7 +173,7 @@ namespace _2D_S
             this.Name = "MainForm";
             this.Text = "Barcode2D_S";
             this.Load += new System.EventHandler(this.MainForm_Load);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyUp);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.ResumeLayout(false);

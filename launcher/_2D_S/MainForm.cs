@@ -100,7 +100,7 @@ namespace _2D_S
         }
 
 #region 关闭窗口
-        private void Form1_Closing(object sender, CancelEventArgs e)
+        private void MainForm_Closing(object sender, CancelEventArgs e)
         {
             timerScan.Enabled = false;
             CommonClass.SoftDecoding_Deinit();
@@ -175,7 +175,7 @@ namespace _2D_S
             else
             {
                 timerScan.Enabled = false;
-                MessageBox.Show(controlName["MSG_3", "Barcode2D_softDemo"] + '\n' + controlName["MSG_5", "Barcode2D_softDemo"] + (labelSum).Text + '\n' + controlName["MSG_4", "Barcode2D_softDemo"] + (labelSuccess).Text, controlName["MSG_2", "Barcode2D_softDemo"], MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(controlName["MSG_3", "Barcode2D_softDemo"] + '\n' + controlName["MSG_5", "Barcode2D_softDemo"] + labelSum.Text + '\n' + controlName["MSG_4", "Barcode2D_softDemo"] + labelSuccess.Text, controlName["MSG_2", "Barcode2D_softDemo"], MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 btnCodeType.Enabled = true;
                 btnPhoto.Enabled = true;
                 btnScan.Enabled = true;
@@ -186,7 +186,7 @@ namespace _2D_S
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerScan_Tick(object sender, EventArgs e)
         {
             timerScan.Enabled = false;
             btnScan_Click(null, null);
@@ -294,7 +294,7 @@ namespace _2D_S
                 btnScan_Click(null, null);
             }
             else
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (!btnScan.Focused)
                     {
