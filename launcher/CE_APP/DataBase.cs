@@ -33,7 +33,7 @@ namespace CE_APP
         {
             get
             {
-                return baseUrl + "Userlogin.aspx"; ;
+                return baseUrl + "Userlogin.aspx";
             }
         }
         #endregion
@@ -93,7 +93,7 @@ namespace CE_APP
             {
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(url);
                 req.Method = "GET";
-                req.ContentType = "text/html;charset=UFT-8";
+                req.ContentType = "text/html;charset=UTF-8";
                 using (HttpWebResponse rps = (HttpWebResponse)req.GetResponse())
                 {
                     Stream stream = rps.GetResponseStream();
@@ -105,7 +105,7 @@ namespace CE_APP
             }
             catch (Exception)
             {
-                return string.Empty; ;
+                return string.Empty;
             }
         }
         #endregion
