@@ -29,7 +29,6 @@ namespace WincePda
         /// <returns></returns>
         public static XmlNode GetRootNode()
         {
-            XmlNode root;
             if(function.isEnglish())
                 fileName = fileNameEN;
             else
@@ -40,8 +39,7 @@ namespace WincePda
             }
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(fileName);
-            root = xmlDoc.DocumentElement;
-            return root;
+            return xmlDoc.DocumentElement;
         }
         /// <summary>
         /// 保存文档
