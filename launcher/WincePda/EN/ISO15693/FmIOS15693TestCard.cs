@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Common.DataCfg;
 using System.Data.OleDb;
-using WincePda.EN.ISO5693;
 
 namespace WincePda.EN.ISO15693
 {

@@ -5,7 +5,6 @@
  */
 using System;
 using System.Windows.Forms;
-using WincePda.EN.ISO5693;
 
 namespace WincePda.EN.ISO15693
 {

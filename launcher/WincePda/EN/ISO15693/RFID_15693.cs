@@ -7,7 +7,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace WincePda.EN.ISO5693
+namespace WincePda.EN.ISO15693
 {
     public class RFID_15693
     {
