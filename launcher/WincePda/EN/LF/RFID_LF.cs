@@ -91,12 +91,12 @@ namespace WincePda.EN.LF
             // The buffer receives a length byte at data[0] followed by that many ID bytes, the
             // layout given for the native calls above.
             byte[] data = new byte[32];
-            int i;
+            int status;
 
             // Mode 0 is the value the native comments list as EM, and the call goes to
             // EM125k_UID_REQ rather than EM125k_read.
-            i = EM125k_UID_REQ(0, data);
-            if (i == 0)
+            status = EM125k_UID_REQ(0, data);
+            if (status == 0)
             {
                 // For example, data = {4, 0x1A, 0x2B, 0x3C, 0x4D, ...} gives data_ID = {0x1A,
                 // 0x2B, 0x3C, 0x4D}, and a length byte of 0 gives an empty array while still
@@ -121,12 +121,12 @@ namespace WincePda.EN.LF
         public static bool ReadIDCard(ref byte[] data_ID)
         {
             byte[] data = new byte[255];
-            int i;
+            int status;
 
             // Uses the same length-prefixed copy as ReadHiTag, but through EM125k_read in mode 0
             // with a 255-byte buffer.
-            i = EM125k_read(0, data);
-            if (i == 0)
+            status = EM125k_read(0, data);
+            if (status == 0)
             {
                 data_ID = new byte[data[0]];
                 for (int j = 0; j < data_ID.Length; j++)
@@ -146,11 +146,11 @@ namespace WincePda.EN.LF
         public static bool ReadIDCard_FHX(ref byte[] data_ID)
         {
             byte[] data = new byte[255];
-            int i;
+            int status;
 
             // Mode 1 selects FDX, and apart from that mode this method matches ReadIDCard.
-            i = EM125k_read(1, data);
-            if (i == 0)
+            status = EM125k_read(1, data);
+            if (status == 0)
             {
                 data_ID = new byte[data[0]];
                 for (int j = 0; j < data_ID.Length; j++)
@@ -173,13 +173,13 @@ namespace WincePda.EN.LF
         /// <returns></returns>
         public static bool readAnimalTags_FDX(ref animalCard animalCardInfo)
         {
-            int end;
+            int status;
             byte[] data = new byte[255];
 
             // Mode 1 reads an FDX tag, and the buffer is then read at fixed offsets instead of
             // through its length byte.
-            end = EM125k_read(1, data);
-            if (end == 0)
+            status = EM125k_read(1, data);
+            if (status == 0)
             {
                 // Bytes 1 to 8 hold the national ID, bytes 9 and 10 the country code, and bytes 11
                 // and 12 the reserved field.
@@ -224,13 +224,13 @@ namespace WincePda.EN.LF
         /// <returns></returns>
         public static bool readAnimalTags_HDX(ref animalCard animalCardInfo)
         {
-            int end;
+            int status;
             byte[] data = new byte[255];
 
             // Mode 2 selects HDX, and the result is split at the same offsets as in
             // readAnimalTags_FDX.
-            end = EM125k_read(2, data);
-            if (end == 0)
+            status = EM125k_read(2, data);
+            if (status == 0)
             {
                 byte[] idByte = new byte[8];
                 for (int i = 0; i < 8; i++)
