@@ -190,7 +190,7 @@ namespace WincePda.EN.LF
                 }
                 // BitConverter reads the eight bytes in the platform's byte order, so on a
                 // little-endian device data[1] becomes the lowest byte.
-                animalCardInfo.NationalID = Convert.ToUInt64(BitConverter.ToUInt64(idByte, 0));
+                animalCardInfo.NationalID = BitConverter.ToUInt64(idByte, 0);
 
                 byte[] ccByte = new byte[2];
                 for (int i = 0; i < 2; i++)
@@ -200,14 +200,14 @@ namespace WincePda.EN.LF
                 // The two bytes are read as a signed Int16 and then widened. On little-endian,
                 // {0x84, 0x03} gives 900, while {0xFF, 0xFF} gives -1 because the sign is
                 // extended.
-                animalCardInfo.CountryID = Convert.ToInt32(BitConverter.ToInt16(ccByte, 0));
+                animalCardInfo.CountryID = BitConverter.ToInt16(ccByte, 0);
 
                 byte[] RsByte = new byte[2];
                 for (int i = 0; i < 2; i++)
                 {
                     RsByte[i] = data[i + 11];
                 }
-                animalCardInfo.Reserved = Convert.ToInt32(BitConverter.ToInt16(RsByte, 0));
+                animalCardInfo.Reserved = BitConverter.ToInt16(RsByte, 0);
                 return true;
             }
             else
@@ -237,21 +237,21 @@ namespace WincePda.EN.LF
                 {
                     idByte[i] = data[i + 1];
                 }
-                animalCardInfo.NationalID = Convert.ToUInt64(BitConverter.ToUInt64(idByte, 0));
+                animalCardInfo.NationalID = BitConverter.ToUInt64(idByte, 0);
 
                 byte[] ccByte = new byte[2];
                 for (int i = 0; i < 2; i++)
                 {
                     ccByte[i] = data[i + 9];
                 }
-                animalCardInfo.CountryID = Convert.ToInt32(BitConverter.ToInt16(ccByte, 0));
+                animalCardInfo.CountryID = BitConverter.ToInt16(ccByte, 0);
 
                 byte[] RsByte = new byte[2];
                 for (int i = 0; i < 2; i++)
                 {
                     RsByte[i] = data[i + 11];
                 }
-                animalCardInfo.Reserved = Convert.ToInt32(BitConverter.ToInt16(RsByte, 0));
+                animalCardInfo.Reserved = BitConverter.ToInt16(RsByte, 0);
                 return true;
             }
             else
