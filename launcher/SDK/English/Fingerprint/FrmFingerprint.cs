@@ -46,7 +46,7 @@ namespace SDK.English.Fingerprint
 		private System.Windows.Forms.Timer timerStart;
 
 		private int PageID = 1;
-		string imgpath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()), "tempImae.bmp");
+		string imgpath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase), "tempImae.bmp");
 		string zwRecorPath = "\\Flash Disk\\zwRecors";
 		string picPath = "\\Flash Disk\\Finger_Image";
 		string txtname = string.Empty;
@@ -516,7 +516,7 @@ namespace SDK.English.Fingerprint
 				//5.指纹写入
 				for (int i = 0; i < strings.Length; i++)
 				{
-					tempzm[i] = Convert.ToByte(strings[i].ToString(), 16);
+					tempzm[i] = Convert.ToByte(strings[i], 16);
 				}
 				if (publicClass.EMDownChar(1, tempzm))
 				{
