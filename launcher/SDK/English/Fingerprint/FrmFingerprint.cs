@@ -246,9 +246,9 @@ namespace SDK.English.Fingerprint
 					return false;
 				}
 				int[] tref = new int[1];
-				bool brown = publicClass.EMUpImage(1, imgpath, tref);
-				pictureBox1.Invoke(new EventHandler(delegate { if (pictureBox1.Image != null) pictureBox1.Image.Dispose(); pictureBox1.Image = brown ? new Bitmap(imgpath) : null; }));
-				if (brown)
+				bool uploaded = publicClass.EMUpImage(1, imgpath, tref);
+				pictureBox1.Invoke(new EventHandler(delegate { if (pictureBox1.Image != null) pictureBox1.Image.Dispose(); pictureBox1.Image = uploaded ? new Bitmap(imgpath) : null; }));
+				if (uploaded)
 				{
 					statusBar1.Invoke(new EventHandler(delegate { if (!CommonClass.isEnglish()) statusBar1.Text = "图片显示成功"; else statusBar1.Text = "Image showing succeeded!"; }));
 					CommonClass.PlaySoundBeep();
