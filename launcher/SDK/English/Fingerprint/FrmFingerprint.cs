@@ -545,12 +545,12 @@ namespace SDK.English.Fingerprint
 
 
 		#region 定时器
-		private void FmGet_Load(object sender, System.EventArgs e)
+		private void FrmFingerprint_Load(object sender, System.EventArgs e)
 		{
 			timerStart.Enabled = true;
 		}
 
-		private void FmGet_Closed(object sender, System.EventArgs e)
+		private void FrmFingerprint_Closed(object sender, System.EventArgs e)
 		{
 			publicClass.EMFingerFree();
 		}
@@ -777,7 +777,7 @@ namespace SDK.English.Fingerprint
 		#endregion
 
 		#region 键盘输入
-		private void FmGet_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void FrmFingerprint_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (e.KeyValue == (int)Keys.Enter && tabControl1.SelectedIndex == 0)
 			{
@@ -1188,9 +1188,9 @@ namespace SDK.English.Fingerprint
 			this.MinimizeBox = false;
 			this.Name = "FrmFingerprint";
             this.Text = "指纹DEMO采集";
-			this.Load += new System.EventHandler(this.FmGet_Load);
-			this.Closed += new System.EventHandler(this.FmGet_Closed);
-			this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FmGet_KeyUp);
+			this.Load += new System.EventHandler(this.FrmFingerprint_Load);
+			this.Closed += new System.EventHandler(this.FrmFingerprint_Closed);
+			this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FrmFingerprint_KeyUp);
 			this.tabControl1.ResumeLayout(false);
 			this.tabPage1.ResumeLayout(false);
 			this.groupPanel1.ResumeLayout(false);
