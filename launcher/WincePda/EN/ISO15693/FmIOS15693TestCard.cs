@@ -12,7 +12,7 @@ namespace WincePda.EN.ISO15693
 
         private long scan_total_num = 0;
 
-        private WincePda.Chinese.LngCommon langCom = new Chinese.LngCommon("Form15693");
+        private WincePda.Chinese.LngCommon langCom = new Chinese.LngCommon(LngRes.GROUP_THIS);
 
         private class LngRes
         {
