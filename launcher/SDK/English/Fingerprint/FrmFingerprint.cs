@@ -46,7 +46,7 @@ namespace SDK.English.Fingerprint
 		private System.Windows.Forms.Timer timerStart;
 
 		private int PageID = 1;
-		string imgpath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()), "tempImae.bmp");
+		string imgpath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase), "tempImae.bmp");
 		string zwRecorPath = "\\Flash Disk\\zwRecors";
 		string picPath = "\\Flash Disk\\Finger_Image";
 		string txtname = string.Empty;
@@ -246,9 +246,9 @@ namespace SDK.English.Fingerprint
 					return false;
 				}
 				int[] tref = new int[1];
-				bool brown = publicClass.EMUpImage(1, imgpath, tref);
-				pictureBox1.Invoke(new EventHandler(delegate { if (pictureBox1.Image != null) pictureBox1.Image.Dispose(); pictureBox1.Image = brown ? new Bitmap(imgpath) : null; }));
-				if (brown)
+				bool uploaded = publicClass.EMUpImage(1, imgpath, tref);
+				pictureBox1.Invoke(new EventHandler(delegate { if (pictureBox1.Image != null) pictureBox1.Image.Dispose(); pictureBox1.Image = uploaded ? new Bitmap(imgpath) : null; }));
+				if (uploaded)
 				{
 					statusBar1.Invoke(new EventHandler(delegate { if (!CommonClass.isEnglish()) statusBar1.Text = "图片显示成功"; else statusBar1.Text = "Image showing succeeded!"; }));
 					CommonClass.PlaySoundBeep();
@@ -516,7 +516,7 @@ namespace SDK.English.Fingerprint
 				//5.指纹写入
 				for (int i = 0; i < strings.Length; i++)
 				{
-					tempzm[i] = Convert.ToByte(strings[i].ToString(), 16);
+					tempzm[i] = Convert.ToByte(strings[i], 16);
 				}
 				if (publicClass.EMDownChar(1, tempzm))
 				{
@@ -545,12 +545,12 @@ namespace SDK.English.Fingerprint
 
 
 		#region 定时器
-		private void FmGet_Load(object sender, System.EventArgs e)
+		private void FrmFingerprint_Load(object sender, System.EventArgs e)
 		{
 			timerStart.Enabled = true;
 		}
 
-		private void FmGet_Closed(object sender, System.EventArgs e)
+		private void FrmFingerprint_Closed(object sender, System.EventArgs e)
 		{
 			publicClass.EMFingerFree();
 		}
@@ -777,13 +777,13 @@ namespace SDK.English.Fingerprint
 		#endregion
 
 		#region 键盘输入
-		private void FmGet_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void FrmFingerprint_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyValue == 13 && tabControl1.SelectedIndex == 0)
+			if (e.KeyValue == (int)Keys.Enter && tabControl1.SelectedIndex == 0)
 			{
 				zhiwenverification();
 			}
-			else if (e.KeyValue == 13 && tabControl1.SelectedIndex == 1)
+			else if (e.KeyValue == (int)Keys.Enter && tabControl1.SelectedIndex == 1)
 			{
 				zhiwenSave();
 			}
@@ -1188,9 +1188,9 @@ namespace SDK.English.Fingerprint
 			this.MinimizeBox = false;
 			this.Name = "FrmFingerprint";
             this.Text = "指纹DEMO采集";
-			this.Load += new System.EventHandler(this.FmGet_Load);
-			this.Closed += new System.EventHandler(this.FmGet_Closed);
-			this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FmGet_KeyUp);
+			this.Load += new System.EventHandler(this.FrmFingerprint_Load);
+			this.Closed += new System.EventHandler(this.FrmFingerprint_Closed);
+			this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FrmFingerprint_KeyUp);
 			this.tabControl1.ResumeLayout(false);
 			this.tabPage1.ResumeLayout(false);
 			this.groupPanel1.ResumeLayout(false);

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Common.DataCfg;
 using System.Data.OleDb;
-using WincePda.EN.ISO5693;
 
 namespace WincePda.EN.ISO15693
 {
@@ -13,7 +12,7 @@ namespace WincePda.EN.ISO15693
 
         private long scan_total_num = 0;
 
-        private WincePda.Chinese.LngCommon langCom = new Chinese.LngCommon("Form15693");
+        private WincePda.Chinese.LngCommon langCom = new Chinese.LngCommon(LngRes.GROUP_THIS);
 
         private class LngRes
         {
