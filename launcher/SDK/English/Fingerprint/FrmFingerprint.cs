@@ -779,11 +779,11 @@ namespace SDK.English.Fingerprint
 		#region 键盘输入
 		private void FrmFingerprint_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyValue == (int)Keys.Enter && tabControl1.SelectedIndex == 0)
+			if (e.KeyCode == Keys.Enter && tabControl1.SelectedIndex == 0)
 			{
 				zhiwenverification();
 			}
-			else if (e.KeyValue == (int)Keys.Enter && tabControl1.SelectedIndex == 1)
+			else if (e.KeyCode == Keys.Enter && tabControl1.SelectedIndex == 1)
 			{
 				zhiwenSave();
 			}
