@@ -135,7 +135,7 @@ namespace WincePda.EN.ISO15693
             this.checkBoxMul.Size = new System.Drawing.Size(100, 20);
             this.checkBoxMul.TabIndex = 31;
             this.checkBoxMul.Text = "连续扫描";
-            this.checkBoxMul.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+            this.checkBoxMul.CheckStateChanged += new System.EventHandler(this.checkBoxMul_CheckStateChanged);
             // 
             // contextMenu1
             // 

@@ -112,7 +112,7 @@ namespace WincePda.EN.ISO15693
             contextMenu1.Show(linkLabel_more, new System.Drawing.Point(0,-20));
         }
 
-        private void checkBox1_CheckStateChanged(object sender, EventArgs e)
+        private void checkBoxMul_CheckStateChanged(object sender, EventArgs e)
         {
             if (checkBoxMul.Checked)
             {

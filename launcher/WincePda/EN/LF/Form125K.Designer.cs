@@ -133,7 +133,7 @@ namespace WincePda.EN.LF
             this.checkBoxMul.Size = new System.Drawing.Size(90, 20);
             this.checkBoxMul.TabIndex = 31;
             this.checkBoxMul.Text = "Continuous";
-            this.checkBoxMul.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+            this.checkBoxMul.CheckStateChanged += new System.EventHandler(this.checkBoxMul_CheckStateChanged);
             // 
             // comboBoxType
             // 

@@ -65,7 +65,7 @@ namespace WincePda.EN.LF
             contextMenu1.Show(linkLabel_more, new System.Drawing.Point(0, -20));
         }
 
-        private void checkBox1_CheckStateChanged(object sender, EventArgs e)
+        private void checkBoxMul_CheckStateChanged(object sender, EventArgs e)
         {
             if (checkBoxMul.Checked)
             {
