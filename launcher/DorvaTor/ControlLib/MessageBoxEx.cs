@@ -302,7 +302,7 @@ namespace DorvaTor.ControlLib
             // The handlers are called with null arguments because they never read sender or e.
             switch (e.KeyValue)
             {
-                case 13:
+                case (int)Keys.Enter:
                     if (this.btnOK.Visible)
                     {
                         btnOK_Click(null, null);
@@ -312,7 +312,7 @@ namespace DorvaTor.ControlLib
                         btnYes_Click(null, null);
                     }
                     break;
-                case 8:
+                case (int)Keys.Back:
                     btnNo_Click(null, null);
                     break;
             }
