@@ -229,8 +229,7 @@ namespace DorvaTor.ControlLib
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            int k = e.KeyValue;
-            switch (k)
+            switch (e.KeyValue)
             {
                 case (int)System.Windows.Forms.Keys.Enter:
                     {
