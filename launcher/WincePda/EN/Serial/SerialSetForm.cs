@@ -44,11 +44,11 @@ namespace WincePda.EN.Serial {
         {
             // Values are passed on as the displayed text, for example "1.5" for stop bits; Cancel
             // leaves the parent's earlier values as they were.
-            parent.portName = (string)comboBoxName.Text;
-            parent.sBaud = (string)comboBox1.Text;
-            parent.sCheckBits = (string)comboBox2.Text;
-            parent.sDataBits = (string)comboBox3.Text;
-            parent.sStopBits = (string)comboBox4.Text;
+            parent.portName = comboBoxName.Text;
+            parent.sBaud = comboBox1.Text;
+            parent.sCheckBits = comboBox2.Text;
+            parent.sDataBits = comboBox3.Text;
+            parent.sStopBits = comboBox4.Text;
         }
 
         private void SerialSetForm_Paint(object sender, PaintEventArgs e)
