@@ -222,7 +222,7 @@ namespace WincePda.EN.BluetoothManager
                     XmlUtility.AddCurrentRecord(tName, tAddr);
 
                     Cursor.Current = Cursors.WaitCursor;
-                    Uri uri = new Uri("obex://" + tAddr + "/" + System.IO.Path.GetFileName(tFile).ToString());
+                    Uri uri = new Uri("obex://" + tAddr + "/" + System.IO.Path.GetFileName(tFile));
                     try
                     {
                         ObexWebRequest request = new ObexWebRequest(uri);
