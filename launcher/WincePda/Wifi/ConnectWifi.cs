@@ -201,8 +201,7 @@ namespace WincePda.Wifi
         /// </summary>
         private static string[] Split(string input, string pattern)
         {
-            string[] result = System.Text.RegularExpressions.Regex.Split(input, pattern);
-            return result;
+            return System.Text.RegularExpressions.Regex.Split(input, pattern);
         }
 
         private static void AppendToFile(string strPath, string strContent)
