@@ -135,10 +135,9 @@ namespace GprsSet
         {
             // Accepts only the ASCII digits and the letters A-F in either case, which are exactly
             // the HexBase keys.
-            bool r = (c >= '0' && c <= '9') ||
-                     (c >= 'A' && c <= 'F') ||
-                     (c >= 'a' && c <= 'f');
-            return r;
+            return (c >= '0' && c <= '9') ||
+                   (c >= 'A' && c <= 'F') ||
+                   (c >= 'a' && c <= 'f');
         }
     }
 }
