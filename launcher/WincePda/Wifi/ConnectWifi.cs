@@ -258,9 +258,9 @@ namespace WincePda.Wifi
                     FileStream _fs = File.Create(FileName);
                     _fs.Close();
                 }
-                StreamReader _sw = new StreamReader(FileName, System.Text.Encoding.Default);
-                _File = _sw.ReadToEnd();
-                _sw.Close();
+                StreamReader _sr = new StreamReader(FileName, System.Text.Encoding.Default);
+                _File = _sr.ReadToEnd();
+                _sr.Close();
             }
             catch (Exception)
             {
