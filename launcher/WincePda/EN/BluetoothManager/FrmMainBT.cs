@@ -151,8 +151,8 @@ namespace WincePda.EN.BluetoothManager
                     items[0] = d.Value;
                     items[1] = d.Key;
 
-                    System.Windows.Forms.ListViewItem items2 = new System.Windows.Forms.ListViewItem(items);
-                    lstDevices.Items.Add(items2);
+                    System.Windows.Forms.ListViewItem item2 = new System.Windows.Forms.ListViewItem(items);
+                    lstDevices.Items.Add(item2);
                 }
 
                 lblMsg.Text = string.Format(Common.IsChinese ? "本次搜索共发现设备{0}个" : "The search found  {0} pieces of devices", BluetoothDevice == null ? 0 : BluetoothDevice.Length);
@@ -248,7 +248,7 @@ namespace WincePda.EN.BluetoothManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FrmBluetooth_Load(object sender, System.EventArgs e)
+        private void FrmMainBT_Load(object sender, System.EventArgs e)
         {
             FormLanguage();
 
@@ -371,26 +371,26 @@ namespace WincePda.EN.BluetoothManager
              }, null, true);
         }
 
-        private int i = 0;
+        private int tipIndex = 0;
         private void timer2_Tick(object sender, System.EventArgs e)
         {
-            switch (i)
+            switch (tipIndex)
             {
                 case 0:
                     lblMsg.Text = Common.IsChinese ? "单击'搜索设备'开始搜索设备!" : "click 'SearchDevices',Start searching for devices!";
-                    i++;
+                    tipIndex++;
                     break;
                 case 1:
                     lblMsg.Text = Common.IsChinese ? "按回车键弹出快捷菜单!" : "Press the Enter key to pop-up shortcut menu!";
-                    i++;
+                    tipIndex++;
                     break;
                 case 2:
                     lblMsg.Text = Common.IsChinese ? "按退格键删除选中设备!" : "Press the Backspace key to delete the selected device!";
-                    i = 0;
+                    tipIndex = 0;
                     break;
             }
-            if (i > 2)
-                i = 2;
+            if (tipIndex > 2)
+                tipIndex = 2;
         }
 
         #region Function Extend
@@ -611,7 +611,7 @@ namespace WincePda.EN.BluetoothManager
             this.MaximizeBox = false;
             this.Name = "FrmMainBT";
             this.Text = "蓝牙管理器";
-            this.Load += new System.EventHandler(this.FrmBluetooth_Load);
+            this.Load += new System.EventHandler(this.FrmMainBT_Load);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FrmMainBT_Closing);
             this.ResumeLayout(false);
         }
