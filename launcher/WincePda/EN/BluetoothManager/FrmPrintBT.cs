@@ -76,7 +76,7 @@ namespace WincePda.EN.BluetoothManager
                 {
                     string strMsg = this.txtContent.Text + "\r\n\r\n\r\n";
                     byte[] buffer = Encoding.GetEncoding("GB2312").GetBytes(strMsg);
-                    int aa = buffer.Length;
+                    int byteCount = buffer.Length;
                     client.Client.Send(buffer, 0, buffer.Length, System.Net.Sockets.SocketFlags.None);
 
                 }
