@@ -47,16 +47,16 @@ namespace WincePda.EN.BluetoothManager
         private bool IsOpenBluetooth = true;
         private bool IsSelectPort = true;
         private bool isConnect = false;
-        private System.Threading.Thread thrReceiveUii = null;
+        private System.Threading.Thread thrReceive = null;
         private bool isRun = false;
         System.IO.Ports.Parity tempParity = System.IO.Ports.Parity.None;
         System.IO.Ports.StopBits tempStopBits = System.IO.Ports.StopBits.One;
         int tempbaudrate = 38400;
         int tempdatabits = 8;
-        byte[] buffer1 = new byte[256];
+        byte[] receiveBuffer = new byte[256];
         private static WorkCompleteHandler aw;
-        System.IO.Stream GpsStream = null;
-        int num1 = 0;
+        System.IO.Stream clientStream = null;
+        int bytesRead = 0;
         string gpsinfo = string.Empty;
         /// <summary>
         /// Required designer variable.
@@ -92,7 +92,7 @@ namespace WincePda.EN.BluetoothManager
         }
         #endregion
         #region 获取界面参数
-        private void SelectParity()
+        private void GetPortSettings()
         {
             try
             {
@@ -168,7 +168,7 @@ namespace WincePda.EN.BluetoothManager
             }
         }
 
-        private void ReceiveUiiProc()
+        private void ReceiveProc()
         {
             try
             {
@@ -176,11 +176,11 @@ namespace WincePda.EN.BluetoothManager
                 {
                     if (isConnect)
                     {
-                        GpsStream = client.GetStream();
-                        num1 = GpsStream.Read(buffer1, 0, 256);
-                        if (num1 == 0) return;
-                        byte[] tempdata = new byte[num1];
-                        Array.Copy(buffer1, tempdata, num1);
+                        clientStream = client.GetStream();
+                        bytesRead = clientStream.Read(receiveBuffer, 0, 256);
+                        if (bytesRead == 0) return;
+                        byte[] tempdata = new byte[bytesRead];
+                        Array.Copy(receiveBuffer, tempdata, bytesRead);
                         txtRe.Invoke(new EventHandler(delegate
                         {
                             txtRe.Text = ByteArrayToHexString(tempdata).Replace(" ", "");
@@ -324,14 +324,14 @@ namespace WincePda.EN.BluetoothManager
                                 {
                                     string s = ex.Message;
                                     exe.ChangeMessage(Common.IsChinese ? "内部错误，重新初始化……" : "Error!Loading……");
-                                    string s1 = string.Empty;
+                                    string comName = string.Empty;
                                     for (int i = 0; i <= 9; i++)
                                     {
-                                        s1 = string.Format("COM{0}", i);
+                                        comName = string.Format("COM{0}", i);
                                         try
                                         {
-                                            bluetoothSerialPort = InTheHand.Net.Ports.BluetoothSerialPort.CreateClient(s1, endPoint);
-                                            portName = s1;
+                                            bluetoothSerialPort = InTheHand.Net.Ports.BluetoothSerialPort.CreateClient(comName, endPoint);
+                                            portName = comName;
                                             break;
                                         }
                                         catch { }
@@ -344,7 +344,7 @@ namespace WincePda.EN.BluetoothManager
                                 }
                                 try
                                 {
-                                    SelectParity();
+                                    GetPortSettings();
                                     serialPort.PortName = portName;
                                     serialPort.BaudRate = tempbaudrate;
                                     serialPort.Parity = tempParity;
@@ -360,14 +360,14 @@ namespace WincePda.EN.BluetoothManager
                                 catch (Exception ex)
                                 {
                                     exe.ChangeMessage(Common.IsChinese ? "串口初始化出错,正在尝试重新连接..." : "Port initialization failed, reconnecting now");
-                                    string s1 = string.Empty;
+                                    string comName = string.Empty;
                                     for (int i = 0; i <= 9; i++)
                                     {
-                                        s1 = string.Format("COM{0}", i);
+                                        comName = string.Format("COM{0}", i);
                                         try
                                         {
-                                            SelectParity();
-                                            serialPort.PortName = s1;
+                                            GetPortSettings();
+                                            serialPort.PortName = comName;
                                             serialPort.BaudRate = tempbaudrate;
                                             serialPort.Parity = tempParity;
                                             serialPort.DataBits = tempdatabits;
@@ -389,15 +389,15 @@ namespace WincePda.EN.BluetoothManager
                                 {
                                     isConnect = true;
                                     isRun = true;
-                                    if (thrReceiveUii == null)
+                                    if (thrReceive == null)
                                     {
-                                        thrReceiveUii = new System.Threading.Thread(new System.Threading.ThreadStart(ReceiveUiiProc));
-                                        thrReceiveUii.IsBackground = true;
-                                        thrReceiveUii.Start();
+                                        thrReceive = new System.Threading.Thread(new System.Threading.ThreadStart(ReceiveProc));
+                                        thrReceive.IsBackground = true;
+                                        thrReceive.Start();
                                     }
                                     else
                                     {
-                                        thrReceiveUii.Start();
+                                        thrReceive.Start();
                                     }
                                 }
                             }
@@ -455,7 +455,7 @@ namespace WincePda.EN.BluetoothManager
                         bluetoothSerialPort = null;
                     }
                 }
-                if (client != null || thrReceiveUii != null)
+                if (client != null || thrReceive != null)
                 {
                     isConnect = false;
                     if (client != null)
@@ -464,10 +464,10 @@ namespace WincePda.EN.BluetoothManager
                         client.Dispose();
                         client = null;
                     }
-                    if (thrReceiveUii != null)
+                    if (thrReceive != null)
                     {
-                        thrReceiveUii.Abort();
-                        thrReceiveUii = null;
+                        thrReceive.Abort();
+                        thrReceive = null;
                     }
                 }
                 if (thConnection != null) thConnection = null;
