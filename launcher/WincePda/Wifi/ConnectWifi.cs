@@ -201,8 +201,7 @@ namespace WincePda.Wifi
         /// </summary>
         private static string[] Split(string input, string pattern)
         {
-            string[] result = System.Text.RegularExpressions.Regex.Split(input, pattern);
-            return result;
+            return System.Text.RegularExpressions.Regex.Split(input, pattern);
         }
 
         private static void AppendToFile(string strPath, string strContent)
@@ -259,9 +258,9 @@ namespace WincePda.Wifi
                     FileStream _fs = File.Create(FileName);
                     _fs.Close();
                 }
-                StreamReader _sw = new StreamReader(FileName, System.Text.Encoding.Default);
-                _File = _sw.ReadToEnd();
-                _sw.Close();
+                StreamReader _sr = new StreamReader(FileName, System.Text.Encoding.Default);
+                _File = _sr.ReadToEnd();
+                _sr.Close();
             }
             catch (Exception)
             {
