@@ -116,7 +116,7 @@ namespace Tests
         [Theory]
         [InlineData("btnSendFile_Click")]
         [InlineData("btnPrint_Click")]
-        [InlineData("button1_Click")]
+        [InlineData("btnSendData_Click")]
         public void Without_a_selected_device_asks_for_one(string handler)
         {
             Form f = OpenAndSearch();
@@ -206,7 +206,7 @@ namespace Tests
         {
             Form f = OpenAndSearch();
             string received = null, shown = null;
-            Drive(() => { Select(f, 0); Ui.Click(f, "button1_Click"); }, s =>
+            Drive(() => { Select(f, 0); Ui.Click(f, "btnSendData_Click"); }, s =>
             {
                 Ui.Get<RadioButton>(s, connection).Checked = true;
                 Ui.Click(s, "btnconn_Click");
@@ -238,7 +238,7 @@ namespace Tests
             Form f = OpenAndSearch();
             int afterDisconnect = -1;
             string button = null, shown = null;
-            Drive(() => { Select(f, 0); Ui.Click(f, "button1_Click"); }, s =>
+            Drive(() => { Select(f, 0); Ui.Click(f, "btnSendData_Click"); }, s =>
             {
                 Ui.Get<RadioButton>(s, "rbsocket").Checked = true;
                 Ui.Click(s, "btnconn_Click");

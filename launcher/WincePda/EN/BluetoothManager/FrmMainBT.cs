@@ -431,7 +431,7 @@ namespace WincePda.EN.BluetoothManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSendData_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(targetAddress) || string.IsNullOrEmpty(targetName))
             {
@@ -594,7 +594,7 @@ namespace WincePda.EN.BluetoothManager
             this.btnSendData.Size = new System.Drawing.Size(107, 27);
             this.btnSendData.TabIndex = 9;
             this.btnSendData.Text = "数据传递";
-            this.btnSendData.Click += new System.EventHandler(this.button1_Click);
+            this.btnSendData.Click += new System.EventHandler(this.btnSendData_Click);
             // 
             // FrmMainBT
             // 

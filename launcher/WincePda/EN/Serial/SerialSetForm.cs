@@ -40,7 +40,7 @@ namespace WincePda.EN.Serial {
             comboBoxName.SelectedIndex = comboBox2.SelectedIndex = comboBox1.SelectedIndex = comboBox4.SelectedIndex = 0;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonOk_Click(object sender, EventArgs e)
         {
             // Values are passed on as the displayed text, for example "1.5" for stop bits; Cancel
             // leaves the parent's earlier values as they were.
@@ -175,7 +175,7 @@ namespace WincePda.EN.Serial {
             this.buttonOk.Size = new System.Drawing.Size(80, 26);
             this.buttonOk.TabIndex = 8;
             this.buttonOk.Text = "Confirm";
-            this.buttonOk.Click += new System.EventHandler(this.button1_Click);
+            this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
             // 
             // buttonCancel
             // 
