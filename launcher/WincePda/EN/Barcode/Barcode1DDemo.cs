@@ -366,7 +366,7 @@ namespace WincePda.EN.Barcode
         private void Barcode_KeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 if (listViewData.Focused)
                 {
@@ -379,7 +379,7 @@ namespace WincePda.EN.Barcode
                     btnScan_Click(null, null);
                 }
             }
-            if (e.KeyValue == 238)
+            if (e.KeyValue == CommonClass.pda_SCAN_KEY)
             {
                 btnScan_Click(null, null);
             }

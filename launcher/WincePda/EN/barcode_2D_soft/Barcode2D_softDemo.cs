@@ -148,7 +148,7 @@ namespace WincePda.EN.barcode_2D_soft
         {
             if (CommonClass.pdaDeviceType == CommonClass.PDADeviceType.C5000)
             {
-                if (e.KeyValue == 13 && !this.btnScan.Focused)
+                if (e.KeyValue == (int)Keys.Enter && !this.btnScan.Focused)
                 {
                     this.button1_Click(null, null);
                 }
@@ -156,7 +156,7 @@ namespace WincePda.EN.barcode_2D_soft
             }
             else if (CommonClass.pdaDeviceType == CommonClass.PDADeviceType.C2000)
             {
-                if (e.KeyValue == 238)
+                if (e.KeyValue == WincePda.CommonClass.pda_SCAN_KEY)
                 {
                     this.button1_Click(null, null);
                 }
@@ -204,7 +204,7 @@ namespace WincePda.EN.barcode_2D_soft
         {
             if (CommonClass.pdaDeviceType == CommonClass.PDADeviceType.C3000)
             {
-                if (e.KeyValue == 238)
+                if (e.KeyValue == WincePda.CommonClass.pda_SCAN_KEY)
                 {
                     this.button1_Click(null, null);
                 }
