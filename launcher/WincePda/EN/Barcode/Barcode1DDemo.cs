@@ -122,8 +122,7 @@ namespace WincePda.EN.Barcode
             else
             {
                 BarcodeContent.Add(str);
-                string str_newnum = Convert.ToString(1);
-                numBarcode.Add(str_newnum);
+                numBarcode.Add(Convert.ToString(1));
             }
         }
 
@@ -212,8 +211,7 @@ namespace WincePda.EN.Barcode
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "text(*.txt)|*.txt";
 
-            DialogResult dlgResult = openFileDialog.ShowDialog();
-            if (dlgResult != DialogResult.OK) return;
+            if (openFileDialog.ShowDialog() != DialogResult.OK) return;
             if (openFileDialog.FileName.Trim() == "")
             {
                 return;
@@ -397,7 +395,7 @@ namespace WincePda.EN.Barcode
                     int iConPos = BarcodeContent.IndexOf(itemid);
                     int count = int.Parse(numBarcode.ElementAt(iConPos));
                     numBarcode.RemoveAt(iConPos);
-                    numBarcode.Insert(iConPos, Convert.ToString(itemOri.SubItems[1].Text));
+                    numBarcode.Insert(iConPos, itemOri.SubItems[1].Text);
                     listViewData.Refresh();
                 }
             }

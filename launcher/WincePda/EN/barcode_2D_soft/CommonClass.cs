@@ -102,7 +102,7 @@ namespace WincePda.EN.barcode_2D_soft
                         // plays. The native return value is ignored, so true only means the file
                         // existed.
                         WCE_PlaySound(filePath, IntPtr.Zero,
-                            (int)((int)Flags.SND_FILENAME | (int)Flags.SND_ASYNC));
+                            (int)(Flags.SND_FILENAME | Flags.SND_ASYNC));
                         return true;
                     }
                     else
