@@ -30,7 +30,7 @@ namespace WincePda.EN.Barcode
         string[] menuReadDataText = new string[] { "读取数据", "Read Data" };
         string[] menuSaveDataText = new string[] { "保存数据", "Save Data" };
         string[] menuClearText = new string[] { "清空数据", "Clear" };
-        string[] menuItem3Text = new string[] { "数据操作", "Data" };
+        string[] menuItemDataText = new string[] { "数据操作", "Data" };
         string[] labelIntervalText = new string[] { "时间间隔:", "Time interval:" };
         string[] labeltimeText = new string[] { "毫秒", "ms" };
         string[] menuModeText = new string[] { "扫描模式", "Mode" };
@@ -135,7 +135,7 @@ namespace WincePda.EN.Barcode
             menuReadData.Text = menuReadDataText[language];
             menuSaveData.Text = menuSaveDataText[language];
             menuClear.Text = menuClearText[language];
-            menuItemData.Text = menuItem3Text[language];
+            menuItemData.Text = menuItemDataText[language];
             labelInterval.Text = labelIntervalText[language];
             labeltime.Text = labeltimeText[language];
             menuMode.Text = menuModeText[language];
@@ -229,10 +229,10 @@ namespace WincePda.EN.Barcode
                         try
                         {
                             string line = read.ReadLine();
-                            string stone = line.Split(new char[] { ',' })[0].Trim();
-                            string stwo = line.Split(new char[] { ',' })[1].Trim();
-                            BarcodeContent.Add(stone);
-                            numBarcode.Add(stwo);
+                            string barcode = line.Split(new char[] { ',' })[0].Trim();
+                            string count = line.Split(new char[] { ',' })[1].Trim();
+                            BarcodeContent.Add(barcode);
+                            numBarcode.Add(count);
 
                         }
                         catch (Exception ex)
