@@ -182,9 +182,9 @@ namespace WincePda.EN.barcode_2D_soft
         {
             try
             {
-                int hashCam = (int)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1) ?? -1);
-                int hashSdl = (int)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1) ?? -1);
-                if (hashCam == 4 || hashSdl == 4)
+                int camFlags = (int)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1) ?? -1);
+                int sdlFlags = (int)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1) ?? -1);
+                if (camFlags == 4 || sdlFlags == 4)
                 {
                     Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags",
                         0);

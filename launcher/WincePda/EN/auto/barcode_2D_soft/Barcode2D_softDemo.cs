@@ -268,11 +268,11 @@ namespace WincePda.EN.auto.barcode_2D_soft
                 // A missing key or value reads as -1, which leaves the registry untouched. A
                 // stored value that is not an integer makes the cast throw, and the catch swallows
                 // it.
-                int state = (int)(Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1) ?? -1);
-                int state2 = (int)(Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1) ?? -1);
+                int camFlags = (int)(Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", -1) ?? -1);
+                int sdlFlags = (int)(Registry.GetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", -1) ?? -1);
                 // If either driver's Flags equals 4, CAM and SDL are set to 0 and CameraDriver to
                 // 4. The new settings take effect only after a device restart.
-                if (state == 4 || state2 == 4)
+                if (camFlags == 4 || sdlFlags == 4)
                 {
                     Registry.SetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\CAM", "Flags", 0);
                     Registry.SetValue("HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\SDL", "Flags", 0);
