@@ -67,31 +67,31 @@ namespace WincePda.EN.auto.barcode_2D_soft
             baseweb myService = new baseweb();
             myService.testStatus(Win32.getMac(), "正在测试二维软解码..");
             beginTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            string appcurpath = CommonClass.getCurPath() + "\\Data record\\条码";
-            if (!System.IO.Directory.Exists(appcurpath))
+            string logFolder = CommonClass.getCurPath() + "\\Data record\\条码";
+            if (!System.IO.Directory.Exists(logFolder))
             {
-                System.IO.Directory.CreateDirectory(appcurpath);
+                System.IO.Directory.CreateDirectory(logFolder);
             }
             // Produces one file per session, named 条码_ followed by yyyyMMddHHmmss, under Data
             // record\条码 in the application folder.
-            log_file = appcurpath + "\\条码_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt";
+            log_file = logFolder + "\\条码_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt";
             // 二维软解码初始化
-            byte[] p = new byte[6];
-            List<String> sdl = new List<String>();
-            WincePda.EN.barcode_2D_soft.CommonClass.ReadFile(WincePda.EN.barcode_2D_soft.CommonClass.Path, ref sdl);
-            for (int i = 0; i < sdl.Count; i++)
+            byte[] cmd = new byte[6];
+            List<String> codeTypes = new List<String>();
+            WincePda.EN.barcode_2D_soft.CommonClass.ReadFile(WincePda.EN.barcode_2D_soft.CommonClass.Path, ref codeTypes);
+            for (int i = 0; i < codeTypes.Count; i++)
             {
                 // Each line needs an integer as its second comma field, or Split indexing or
                 // Int32.Parse throws out of Load. For example, a value of 3 becomes 03 00 00 00 in
                 // little-endian byte order, and the command is 03 00 00 00 01 01.
-                byte[] buff = BitConverter.GetBytes(Int32.Parse(sdl[i].Split(',')[1]));
+                byte[] buff = BitConverter.GetBytes(Int32.Parse(codeTypes[i].Split(',')[1]));
                 for (int j = 0; j < buff.Length; j++)
                 {
-                    p[j] = buff[j];
+                    cmd[j] = buff[j];
                 }
-                p[4] = 0x01; //使能
-                p[5] = 0x01; //解码标准
-                Barcode_soft.SoftDecoding_BarcodeType_OnOff(p, p.Length);
+                cmd[4] = 0x01; //使能
+                cmd[5] = 0x01; //解码标准
+                Barcode_soft.SoftDecoding_BarcodeType_OnOff(cmd, cmd.Length);
                 System.Threading.Thread.Sleep(10);
             }
         }
