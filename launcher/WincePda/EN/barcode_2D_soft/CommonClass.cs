@@ -29,7 +29,7 @@ namespace WincePda.EN.barcode_2D_soft
         /// The path has no leading backslash; both the existence check and the native call use it
         /// exactly as written.
         /// </summary>
-        private static string filePath = @"windows\Barcodebeep.wav";
+        private static string beepPath = @"windows\Barcodebeep.wav";
 
         public enum PDADeviceType
         {
@@ -96,12 +96,12 @@ namespace WincePda.EN.barcode_2D_soft
             {
                 try
                 {
-                    if (File.Exists(filePath))
+                    if (File.Exists(beepPath))
                     {
                         // SND_FILENAME|SND_ASYNC makes the call return immediately while the sound
                         // plays. The native return value is ignored, so true only means the file
                         // existed.
-                        WCE_PlaySound(filePath, IntPtr.Zero,
+                        WCE_PlaySound(beepPath, IntPtr.Zero,
                             (int)(Flags.SND_FILENAME | Flags.SND_ASYNC));
                         return true;
                     }
@@ -280,10 +280,10 @@ namespace WincePda.EN.barcode_2D_soft
         {
             // A missing value gives "C5", and a missing key makes GetValue return null. Both
             // cases, like any unrecognised text, fall through to C5000.
-            string regkey = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "ProductType", "C5");
-            if (regkey == "C3")
+            string productType = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "ProductType", "C5");
+            if (productType == "C3")
                 pdaDeviceType = PDADeviceType.C3000;
-            else if (regkey == "C2")
+            else if (productType == "C2")
                 pdaDeviceType = PDADeviceType.C2000;
             else
                 pdaDeviceType = PDADeviceType.C5000;
