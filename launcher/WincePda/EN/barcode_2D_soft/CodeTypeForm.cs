@@ -82,24 +82,24 @@ namespace WincePda.EN.barcode_2D_soft
         {
             List<String> listCodeType2 = new List<string>();
             Hashtable ht = new Hashtable();
-            bool b1 = false;
+            bool wasEnabled = false;
             foreach (Control c in panel1.Controls)
             {
                 if (c is CheckBox)
                 {
                     CheckBox b = (CheckBox)c;
-                    b1 = false;
+                    wasEnabled = false;
                     for (int i = 0; i < listCodeType.Count; i++)
                     {
                         if (b.Text == listCodeType[i].Split(',')[0])
                         {
-                            b1 = true;
+                            wasEnabled = true;
                             break;
                         }
                     }
                     if (b.Checked)
                     {
-                        if (!b1)
+                        if (!wasEnabled)
                         {
                             ht.Add(b.Tag.ToString().Trim(), "1");  ///勾选
                         }
@@ -107,7 +107,7 @@ namespace WincePda.EN.barcode_2D_soft
                     }
                     else
                     {
-                        if (b1)//主控制器已经记录该条码类型
+                        if (wasEnabled)//主控制器已经记录该条码类型
                         {
                             ht.Add(b.Tag.ToString().Trim(), "0");  ///去除
                         }
