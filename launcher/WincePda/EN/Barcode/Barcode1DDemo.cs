@@ -30,7 +30,7 @@ namespace WincePda.EN.Barcode
         string[] menuReadDataText = new string[] { "读取数据", "Read Data" };
         string[] menuSaveDataText = new string[] { "保存数据", "Save Data" };
         string[] menuClearText = new string[] { "清空数据", "Clear" };
-        string[] menuItem3Text = new string[] { "数据操作", "Data" };
+        string[] menuItemDataText = new string[] { "数据操作", "Data" };
         string[] labelIntervalText = new string[] { "时间间隔:", "Time interval:" };
         string[] labeltimeText = new string[] { "毫秒", "ms" };
         string[] menuModeText = new string[] { "扫描模式", "Mode" };
@@ -122,8 +122,7 @@ namespace WincePda.EN.Barcode
             else
             {
                 BarcodeContent.Add(str);
-                string str_newnum = Convert.ToString(1);
-                numBarcode.Add(str_newnum);
+                numBarcode.Add(Convert.ToString(1));
             }
         }
 
@@ -136,7 +135,7 @@ namespace WincePda.EN.Barcode
             menuReadData.Text = menuReadDataText[language];
             menuSaveData.Text = menuSaveDataText[language];
             menuClear.Text = menuClearText[language];
-            menuItemData.Text = menuItem3Text[language];
+            menuItemData.Text = menuItemDataText[language];
             labelInterval.Text = labelIntervalText[language];
             labeltime.Text = labeltimeText[language];
             menuMode.Text = menuModeText[language];
@@ -212,8 +211,7 @@ namespace WincePda.EN.Barcode
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "text(*.txt)|*.txt";
 
-            DialogResult dlgResult = openFileDialog.ShowDialog();
-            if (dlgResult != DialogResult.OK) return;
+            if (openFileDialog.ShowDialog() != DialogResult.OK) return;
             if (openFileDialog.FileName.Trim() == "")
             {
                 return;
@@ -231,10 +229,10 @@ namespace WincePda.EN.Barcode
                         try
                         {
                             string line = read.ReadLine();
-                            string stone = line.Split(new char[] { ',' })[0].Trim();
-                            string stwo = line.Split(new char[] { ',' })[1].Trim();
-                            BarcodeContent.Add(stone);
-                            numBarcode.Add(stwo);
+                            string barcode = line.Split(new char[] { ',' })[0].Trim();
+                            string count = line.Split(new char[] { ',' })[1].Trim();
+                            BarcodeContent.Add(barcode);
+                            numBarcode.Add(count);
 
                         }
                         catch (Exception ex)
@@ -366,7 +364,7 @@ namespace WincePda.EN.Barcode
         private void Barcode_KeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 if (listViewData.Focused)
                 {
@@ -379,7 +377,7 @@ namespace WincePda.EN.Barcode
                     btnScan_Click(null, null);
                 }
             }
-            if (e.KeyValue == 238)
+            if (e.KeyValue == CommonClass.pda_SCAN_KEY)
             {
                 btnScan_Click(null, null);
             }
@@ -397,7 +395,7 @@ namespace WincePda.EN.Barcode
                     int iConPos = BarcodeContent.IndexOf(itemid);
                     int count = int.Parse(numBarcode.ElementAt(iConPos));
                     numBarcode.RemoveAt(iConPos);
-                    numBarcode.Insert(iConPos, Convert.ToString(itemOri.SubItems[1].Text));
+                    numBarcode.Insert(iConPos, itemOri.SubItems[1].Text);
                     listViewData.Refresh();
                 }
             }
