@@ -289,7 +289,7 @@ namespace _2D_S
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 238)
+            if (e.KeyValue == WincePda.CommonClass.pda_SCAN_KEY)
             {// Yellow Buttoon
                 btnScan_Click(null, null);
             }

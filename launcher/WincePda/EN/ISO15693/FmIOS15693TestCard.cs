@@ -149,7 +149,7 @@ namespace WincePda.EN.ISO15693
 
         private void FmIOS15693TestCard_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 238 || e.KeyCode == System.Windows.Forms.Keys.Return)
+            if (e.KeyValue == CommonClass.pda_SCAN_KEY || e.KeyCode == System.Windows.Forms.Keys.Return)
             {
                 btnTest_Click(null, null);
             }

@@ -96,7 +96,7 @@ namespace WincePda.EN.LF
 
         private void Form125K_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 238 || e.KeyCode == System.Windows.Forms.Keys.Return)
+            if (e.KeyValue == CommonClass.pda_SCAN_KEY || e.KeyCode == System.Windows.Forms.Keys.Return)
             {
                 btnScan_Click(null, null);
             }
