@@ -114,11 +114,11 @@ namespace WincePda.EN.RFID14443A
         /// <param name="e"></param>
         private void ultra_light_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 117)
+            if (e.KeyCode == Keys.F6)
             {
                 this.btnRead_Click( null, null );
             }
-            else if (e.KeyValue == 118)
+            else if (e.KeyCode == Keys.F7)
             {
                 this.buttonUltWrite_Click( null, null );
             }
