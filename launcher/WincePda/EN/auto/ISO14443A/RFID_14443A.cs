@@ -123,7 +123,7 @@ namespace WincePda.EN.auto.ISO14443A
             bool flag =RF_ISO14443A_init();
             // The reader is switched to mode 0 after init; its return value is not used, so only
             // the init result decides what InitModule returns.
-            RF_ModeSwitch(0);
+            RF_ModeSwitch(ISO14443A);
             return flag;
         }
        
