@@ -172,8 +172,7 @@ namespace WincePda.EN.auto.ISO14443A
             {
                 // On failure the out value is a 4-byte zero array, not 16 bytes, so callers must
                 // check the return value before using data.
-                byte[] buffer = new byte[4];
-                data = buffer;
+                data = new byte[4];
                 return false;
             }
         }
@@ -464,9 +463,8 @@ namespace WincePda.EN.auto.ISO14443A
             }
             catch (Exception ex)
             {
-                byte[] buffer = new byte[4];
                 // On bad hex the caller gets four zero bytes together with false.
-                data = buffer;
+                data = new byte[4];
                 return false;
             }
         }
