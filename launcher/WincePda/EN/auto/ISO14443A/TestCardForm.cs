@@ -226,7 +226,7 @@ namespace WincePda.EN.auto.ISO14443A
                     }
                     else
                     {
-                        b.testStatus(Win32.getMac(), "14443A测试,失败次数为" + (((int)SetNumber) - Convert.ToInt32(labelSuccess.Text)).ToString() + "次");
+                        b.testStatus(Win32.getMac(), "14443A测试,失败次数为" + (SetNumber - Convert.ToInt32(labelSuccess.Text)).ToString() + "次");
                     }
                 }
                 pcSqlite.myFile.Add_New_Note(log_file, qrcode_test_str);
