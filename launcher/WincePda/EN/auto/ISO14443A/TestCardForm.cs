@@ -135,8 +135,7 @@ namespace WincePda.EN.auto.ISO14443A
                     textBoxRes.Text += "\r\nType：" + type.ToString();
                     if (checkKeyValue(key))
                     {
-                        RFID_14443A.KeyType _TypeKey = RFID_14443A.KeyType.TypeA;
-                        ret = RFID_14443A.VerifySector(0, key, _TypeKey);
+                        ret = RFID_14443A.VerifySector(0, key, RFID_14443A.KeyType.TypeA);
                         //iauth
                         if (ret)
                         {
