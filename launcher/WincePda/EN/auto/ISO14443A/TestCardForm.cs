@@ -206,19 +206,19 @@ namespace WincePda.EN.auto.ISO14443A
         {
             if (!string.IsNullOrEmpty(log_str))//成功测试
             {
-                string qrcode_test_str = "---*-----*-------\r\n";
-                qrcode_test_str += "测试项目:RFID_14443A\r\n";
-                qrcode_test_str += "设备MAC:" + Win32.getMac() + "\r\n";
-                qrcode_test_str += "起始时间:" + beginTime + "\r\n结束时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
-                qrcode_test_str += "扫描总数:" + labelSum.Text + "\r\n成功次数：" + labelSuccess.Text + "\r\n";
-                qrcode_test_str += "---^_^-----^_^-------\r\n";
-                qrcode_test_str += log_str + "\r\n";
-                qrcode_test_str += "---_-----_-------\r\n";
+                string test_log_str = "---*-----*-------\r\n";
+                test_log_str += "测试项目:RFID_14443A\r\n";
+                test_log_str += "设备MAC:" + Win32.getMac() + "\r\n";
+                test_log_str += "起始时间:" + beginTime + "\r\n结束时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
+                test_log_str += "扫描总数:" + labelSum.Text + "\r\n成功次数：" + labelSuccess.Text + "\r\n";
+                test_log_str += "---^_^-----^_^-------\r\n";
+                test_log_str += log_str + "\r\n";
+                test_log_str += "---_-----_-------\r\n";
 
                 if (Win32.TestActivate)//激活状态下向设备提交测试记录
                 {
                     WincePda.Service.baseweb b = new WincePda.Service.baseweb();
-                    b.add_log(Win32.getMac(), qrcode_test_str, "14443A自检");
+                    b.add_log(Win32.getMac(), test_log_str, "14443A自检");
                     if (labelSuccess.Text == SetNumber.ToString())
                     {
                         b.testStatus(Win32.getMac(), "14443A测试,全部读卡成功");
@@ -228,23 +228,23 @@ namespace WincePda.EN.auto.ISO14443A
                         b.testStatus(Win32.getMac(), "14443A测试,失败次数为" + (SetNumber - Convert.ToInt32(labelSuccess.Text)).ToString() + "次");
                     }
                 }
-                pcSqlite.myFile.Add_New_Note(log_file, qrcode_test_str);
+                pcSqlite.myFile.Add_New_Note(log_file, test_log_str);
             }
             else//未做过测试
             {
-                string qrcode_test_str = "---*-----*-------\r\n";
-                qrcode_test_str += "测试项目:RFID_14443A\r\n";
-                qrcode_test_str += "设备MAC:" + Win32.getMac() + "\r\n";
-                qrcode_test_str += "起始时间:" + beginTime + "\r\n结束时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
-                qrcode_test_str += "扫描总数:" + labelSum.Text + "\r\n成功次数：" + labelSuccess.Text + "\r\n";
-                qrcode_test_str += "---^_^-----^_^-------\r\n";
-                qrcode_test_str += "14443A测试失败" + "\r\n";
-                qrcode_test_str += "---_-----_-------\r\n";
+                string test_log_str = "---*-----*-------\r\n";
+                test_log_str += "测试项目:RFID_14443A\r\n";
+                test_log_str += "设备MAC:" + Win32.getMac() + "\r\n";
+                test_log_str += "起始时间:" + beginTime + "\r\n结束时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
+                test_log_str += "扫描总数:" + labelSum.Text + "\r\n成功次数：" + labelSuccess.Text + "\r\n";
+                test_log_str += "---^_^-----^_^-------\r\n";
+                test_log_str += "14443A测试失败" + "\r\n";
+                test_log_str += "---_-----_-------\r\n";
 
                 if (Win32.TestActivate)//激活状态下向设备提交测试记录
                 {
                     WincePda.Service.baseweb b = new WincePda.Service.baseweb();
-                    b.add_log(Win32.getMac(), qrcode_test_str, "14443A自检");
+                    b.add_log(Win32.getMac(), test_log_str, "14443A自检");
                     b.testStatus(Win32.getMac(), "14443A测试,全部读卡失败");
                 }
             }
