@@ -4,7 +4,7 @@
  * action button disabled. Only a successful card wake enables the read, write, password, MAC and
  * debug buttons. Each handler reads its inputs from the tab page it selects, checks them, calls
  * one or more native functions with caller-allocated buffers, and writes the outcome to textBox1.
- * A successful call plays a beep through PlaySound. The field i is shared by both start-address
+ * A successful call plays a beep through PlaySound. The field lengthLimit is shared by both start-address
  * boxes and holds the length limit that both read handlers check.
  */
 namespace WincePda.EN.RFID_14443B
@@ -61,7 +61,7 @@ namespace WincePda.EN.RFID_14443B
         /// the system tab. Both TextChanged handlers overwrite it and both read handlers compare
         /// against it. Until one of those boxes changes it stays 0, so only a length of 0 passes.
         /// </summary>
-        private int i = 0;
+        private int lengthLimit = 0;
 
         /// <summary>
         /// Native reader API. Each call fills a buffer that the caller allocates and sizes. The
@@ -616,8 +616,8 @@ namespace WincePda.EN.RFID_14443B
         }
 
         /// <summary>
-        /// Shows the remaining room in the user sector. An address of 100 gives i = 512 − 100 − 1 =
-        /// 411 and the label "0-411". An empty or non-numeric box restores the label but leaves i as it was.
+        /// Shows the remaining room in the user sector. An address of 100 gives lengthLimit = 512 − 100 − 1 =
+        /// 411 and the label "0-411". An empty or non-numeric box restores the label but leaves lengthLimit as it was.
         /// </summary>
         private void textBox2_TextChanged_1(object sender, EventArgs e)
         {
@@ -628,14 +628,14 @@ namespace WincePda.EN.RFID_14443B
             }
             else
             {
-                this.i = 512 - address - 1;
-                this.label5.Text = "0-" + this.i;
+                this.lengthLimit = 512 - address - 1;
+                this.label5.Text = "0-" + this.lengthLimit;
             }
         }
 
         /// <summary>
-        /// Same calculation for the 256-byte system zone. An address of 200 gives i = 55 and the
-        /// label "0-55". This overwrites the i set by the user tab.
+        /// Same calculation for the 256-byte system zone. An address of 200 gives lengthLimit = 55 and the
+        /// label "0-55". This overwrites the lengthLimit set by the user tab.
         /// </summary>
         private void textBox5_TextChanged(object sender, EventArgs e)
         {
@@ -646,14 +646,14 @@ namespace WincePda.EN.RFID_14443B
             }
             else
             {
-                this.i = 256 - address - 1;
-                this.label8.Text = "0-" + this.i;
+                this.lengthLimit = 256 - address - 1;
+                this.label8.Text = "0-" + this.lengthLimit;
             }
         }
 
         /// <summary>
         /// Reads from the system zone. The start address is checked against 256 and the length
-        /// against i, then the reply is shown as hex, status bytes included.
+        /// against lengthLimit, then the reply is shown as hex, status bytes included.
         /// </summary>
         private void button2_Click_1(object sender, EventArgs e)
         {
@@ -840,7 +840,6 @@ namespace WincePda.EN.RFID_14443B
                     byte[] CosInput = new byte[32];
                     byte[] temp = System.Text.Encoding.Default.GetBytes(InputText.InputValue);
 
-                    // This local i hides the field i, so the stored length limit is not changed.
                     for (int i = 0; i < temp.Length && i < CosInput.Length; i++)
                     {
                         CosInput[i] = temp[i];
