@@ -847,7 +847,7 @@ namespace WincePda.EN.RFID_14443B
 
                     if (RF_ISO14443B_AT88SC6416_write_user_zone(Convert.ToUInt32(startAddress.Substring(0, 2), 16),
                                                                 Convert.ToUInt32(startAddress.Substring(2, 2), 16),
-                                                                uint.Parse(CosInput.Length.ToString()), CosInput) == 0)
+                                                                (uint)CosInput.Length, CosInput) == 0)
                     {
                         // The reply is read back from the same buffer that held the data. A byte 2
                         // of 0 means success, 0xD9 is reported as a password error, and any other
