@@ -577,7 +577,7 @@ namespace WincePda.EN.RFID_14443B
             }
             else if (!(int.Parse(this.textBox2.Text) < 512))
             {
-                this.textBox1.Text = "The max of single sector of user area is 512 bytes!"; ;
+                this.textBox1.Text = "The max of single sector of user area is 512 bytes!";
             }
             else if (int.Parse(this.textBox3.Text) > 512 - int.Parse(this.textBox2.Text) - 1)
             {
