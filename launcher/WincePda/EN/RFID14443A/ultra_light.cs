@@ -82,13 +82,13 @@ namespace WincePda.EN.RFID14443A
         	bool isTrue = ISO14443A.RFID_14443A.GetTagID(ref UID,ref tagtyte);
         	if (isTrue){
         		this.textUlt_Uid.Text =  BitConverter.ToString(UID, 0, UID.Length).Replace("-", "");
-        		int j = this.comboBox1.SelectedIndex;
+        		int block = this.comboBox1.SelectedIndex;
             	string s = this.textBoxUltWrite.Text.Trim();
 
             	byte[] hexByte = new byte[4];
             	if (ISO14443A.RFID_14443A.getUltData(s , out hexByte))
             	{
-            		if (ISO14443A.RFID_14443A.data_ul_write(j,hexByte))
+            		if (ISO14443A.RFID_14443A.data_ul_write(block,hexByte))
             		{
             			this.textBoxRes.Text = BitConverter.ToString(hexByte, 0, hexByte.Length).Replace("-", "") + "Write success\r\n" + this.textBoxRes.Text;
             			CommonClass.PlaySound();
