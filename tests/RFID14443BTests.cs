@@ -15,7 +15,7 @@ namespace Tests
         {
             RFID_14443B f = new RFID_14443B();
             f.Show();
-            Ui.Click(f, "button5_Click");
+            Ui.Click(f, "btnCardWake_Click");
             return f;
         }
 
@@ -62,7 +62,7 @@ namespace Tests
             {
                 Ui.Get<ComboBox>(f, "comboBox1").Text = "3";
                 Ui.Get<TextBox>(f, "textBox2").Text = "16";
-                Assert.Equal(2, Answer(f, "button3_Click", null, "Hello 14443B"));
+                Assert.Equal(2, Answer(f, "btnUserWrite_Click", null, "Hello 14443B"));
                 Assert.Equal("User area3Write data successfully.。", Ui.Text(f, "textBox1"));
             }
             finally { f.Close(); }
@@ -73,7 +73,7 @@ namespace Tests
                 Ui.Get<ComboBox>(f, "comboBox1").Text = "3";
                 Ui.Get<TextBox>(f, "textBox2").Text = "16";
                 Ui.Get<TextBox>(f, "textBox3").Text = "12";
-                Ui.Click(f, "button1_Click");
+                Ui.Click(f, "btnUserRead_Click");
                 Assert.Equal("User Area3:B20C00" + BitConverter.ToString(System.Text.Encoding.Default.GetBytes("Hello 14443B")).Replace("-", ""),
                     Ui.Text(f, "textBox1"));
             }
@@ -90,7 +90,7 @@ namespace Tests
             {
                 Ui.Get<ComboBox>(f, "comboBox1").Text = "4";
                 Ui.Get<TextBox>(f, "textBox2").Text = "0";
-                Assert.Equal(1, Answer(f, "button3_Click", password, "never asked"));
+                Assert.Equal(1, Answer(f, "btnUserWrite_Click", password, "never asked"));
                 Assert.Equal(message, Ui.Text(f, "textBox1"));
             }
             finally { f.Close(); }
@@ -112,11 +112,11 @@ namespace Tests
                 Ui.Get<TextBox>(f, "textBox2").Text = "500";
                 Ui.Get<TextBox>(f, "textBox5").Text = "0";
                 Ui.Get<TextBox>(f, "textBox3").Text = "20";
-                Ui.Click(f, "button1_Click");
+                Ui.Click(f, "btnUserRead_Click");
                 Assert.Equal("the demo only read the data within the single sector", Ui.Text(f, "textBox1"));
                 Ui.Get<TextBox>(f, "textBox2").Text = "501";
                 Ui.Get<TextBox>(f, "textBox4").Text = "100";
-                Ui.Click(f, "button2_Click_1");
+                Ui.Click(f, "btnSystemRead_Click");
                 Assert.StartsWith("System Area:B6", Ui.Text(f, "textBox1"));
             }
             finally { f.Close(); }
@@ -130,16 +130,16 @@ namespace Tests
             {
                 Ui.Get<TextBox>(f, "textBox5").Text = "0";
                 Ui.Get<TextBox>(f, "textBox4").Text = "8";
-                Ui.Click(f, "button2_Click_1");
+                Ui.Click(f, "btnSystemRead_Click");
                 Assert.Equal("System Area:B608003BB2110010800002", Ui.Text(f, "textBox1"));
             }
             finally { f.Close(); }
         }
 
         [Theory]
-        [InlineData("button4_Click", null, "Please do not modify the system area unless being professional!")]
-        [InlineData("button6_Click", null, "Security setting succeeded!01-00-0A")]
-        [InlineData("button7_Click", "AB", "Sending MAC successfully!02-00-41")]
+        [InlineData("btnSystemWrite_Click", null, "Please do not modify the system area unless being professional!")]
+        [InlineData("btnSetPassword_Click", null, "Security setting succeeded!01-00-0A")]
+        [InlineData("btnSendMAC_Click", "AB", "Sending MAC successfully!02-00-41")]
         [InlineData("button8_Click", "A1B2", "sending data to the subpanel successfully,returned data00-02-00-A1-B2-00-00")]
         public void Card_buttons_send_their_frames_and_show_the_reply(string handler, string input, string reply)
         {

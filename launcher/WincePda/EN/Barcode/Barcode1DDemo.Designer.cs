@@ -231,8 +231,8 @@ namespace WincePda.EN.Barcode
             this.MinimizeBox = false;
             this.Name = "Barcode1DDemo";
             this.Text = "1Dbarcode";
-            this.Load += new System.EventHandler(this.MainForm_Load);
-            this.Closed += new System.EventHandler(this.MainForm_Closed);
+            this.Load += new System.EventHandler(this.Barcode1DDemo_Load);
+            this.Closed += new System.EventHandler(this.Barcode1DDemo_Closed);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Barcode_KeyUp);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Barcode_KeyDown);
             this.ResumeLayout(false);

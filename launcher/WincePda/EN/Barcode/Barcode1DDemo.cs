@@ -66,13 +66,13 @@ namespace WincePda.EN.Barcode
                 language = 1;
         }
 
-        private void MainForm_Load(object sender, EventArgs e)
+        private void Barcode1DDemo_Load(object sender, EventArgs e)
         {
             initForm();
             CLR_Barcode_1D.Init();
             btnScan.Focus();
         }
-        private void MainForm_Closed(object sender, EventArgs e)
+        private void Barcode1DDemo_Closed(object sender, EventArgs e)
         {
             if (isThread)
             {

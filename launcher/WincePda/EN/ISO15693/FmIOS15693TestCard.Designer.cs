@@ -183,7 +183,7 @@ namespace WincePda.EN.ISO15693
             this.linkLabel_more.TabIndex = 44;
             this.linkLabel_more.Text = "更多...";
             this.linkLabel_more.TextAlign = System.Drawing.ContentAlignment.TopRight;
-            this.linkLabel_more.Click += new System.EventHandler(this.btnhelp_Click);
+            this.linkLabel_more.Click += new System.EventHandler(this.linkLabel_more_Click);
             // 
             // FmIOS15693TestCard
             // 

@@ -107,7 +107,7 @@ namespace WincePda.EN.ISO15693
         }
 
 
-        private void btnhelp_Click(object sender, EventArgs e)
+        private void linkLabel_more_Click(object sender, EventArgs e)
         {
             contextMenu1.Show(linkLabel_more, new System.Drawing.Point(0,-20));
         }

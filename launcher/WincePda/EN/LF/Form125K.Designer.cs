@@ -178,7 +178,7 @@ namespace WincePda.EN.LF
             this.linkLabel_more.TabIndex = 44;
             this.linkLabel_more.Text = "More...";
             this.linkLabel_more.TextAlign = System.Drawing.ContentAlignment.TopRight;
-            this.linkLabel_more.Click += new System.EventHandler(this.btnMore_Click);
+            this.linkLabel_more.Click += new System.EventHandler(this.linkLabel_more_Click);
             // 
             // Form125K
             // 

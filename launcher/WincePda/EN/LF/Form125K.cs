@@ -60,7 +60,7 @@ namespace WincePda.EN.LF
             }
         }
 
-        private void btnMore_Click(object sender, EventArgs e)
+        private void linkLabel_more_Click(object sender, EventArgs e)
         {
             contextMenu1.Show(linkLabel_more, new System.Drawing.Point(0, -20));
         }

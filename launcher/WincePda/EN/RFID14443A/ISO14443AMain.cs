@@ -202,13 +202,13 @@ namespace WincePda.EN.RFID14443A
             this.Name = "ISO14443AMain";
             this.Text = "ISO14443A";
             this.ResumeLayout(false);
-            this.Closed += new System.EventHandler(this.MainForm_Closed);
+            this.Closed += new System.EventHandler(this.ISO14443AMain_Closed);
         }
         /// <summary>
         /// The module is released first, and then GC.Collect asks for a full collection once the
         /// screen has closed.
         /// </summary>
-        private void MainForm_Closed(object sender, System.EventArgs e)
+        private void ISO14443AMain_Closed(object sender, System.EventArgs e)
         {
             RFID_14443A.freeMode();
             GC.Collect();

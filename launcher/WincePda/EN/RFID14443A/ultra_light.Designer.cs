@@ -164,8 +164,8 @@ namespace WincePda.EN.RFID14443A
 			this.MinimizeBox = false;
 			this.Name = "ultra_light";
 			this.Text = "Ultra light";
-			this.Load += this.ISO14443ATest_Load;
-			this.Closed += this.ISO14443ATest_Closed;
+			this.Load += this.ultra_light_Load;
+			this.Closed += this.ultra_light_Closed;
 			this.KeyDown += this.ultra_light_KeyDown;
 			this.ResumeLayout(false);
 		}

@@ -27,7 +27,7 @@ namespace WincePda.EN.RFID14443A
             comboBox1.SelectedIndex = 4;
         }
 		
-		private void ISO14443ATest_Closed(object sender, EventArgs e)
+		private void ultra_light_Closed(object sender, EventArgs e)
 		{
 			
 		}
@@ -102,7 +102,7 @@ namespace WincePda.EN.RFID14443A
 
         }
 		
-		private void ISO14443ATest_Load(object sender, EventArgs e)
+		private void ultra_light_Load(object sender, EventArgs e)
 		{
 			
 		}

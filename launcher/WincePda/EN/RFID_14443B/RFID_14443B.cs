@@ -136,7 +136,7 @@ namespace WincePda.EN.RFID_14443B
 
         /// <summary>
         /// Disposes designer components only when disposing explicitly and when the container was
-        /// created. The native reader is freed separately in Form1_Closed.
+        /// created. The native reader is freed separately in RFID_14443B_Closed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -201,7 +201,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnUserRead.Size = new System.Drawing.Size(68, 25);
             this.btnUserRead.TabIndex = 0;
             this.btnUserRead.Text = "U A Reading";
-            this.btnUserRead.Click += new System.EventHandler(this.button1_Click);
+            this.btnUserRead.Click += new System.EventHandler(this.btnUserRead_Click);
             // 
             // textBox1
             // 
@@ -430,7 +430,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnSystemRead.Size = new System.Drawing.Size(69, 26);
             this.btnSystemRead.TabIndex = 17;
             this.btnSystemRead.Text = "S A Reading";
-            this.btnSystemRead.Click += new System.EventHandler(this.button2_Click_1);
+            this.btnSystemRead.Click += new System.EventHandler(this.btnSystemRead_Click);
             // 
             // btnUserWrite
             // 
@@ -440,7 +440,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnUserWrite.Size = new System.Drawing.Size(68, 23);
             this.btnUserWrite.TabIndex = 18;
             this.btnUserWrite.Text = "U A Writing";
-            this.btnUserWrite.Click += new System.EventHandler(this.button3_Click);
+            this.btnUserWrite.Click += new System.EventHandler(this.btnUserWrite_Click);
             // 
             // btnSystemWrite
             // 
@@ -450,7 +450,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnSystemWrite.Size = new System.Drawing.Size(69, 23);
             this.btnSystemWrite.TabIndex = 19;
             this.btnSystemWrite.Text = "S A Writing";
-            this.btnSystemWrite.Click += new System.EventHandler(this.button4_Click);
+            this.btnSystemWrite.Click += new System.EventHandler(this.btnSystemWrite_Click);
             // 
             // btnCardWake
             // 
@@ -460,7 +460,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnCardWake.Size = new System.Drawing.Size(104, 34);
             this.btnCardWake.TabIndex = 20;
             this.btnCardWake.Text = "Card Wake-Up";
-            this.btnCardWake.Click += new System.EventHandler(this.button5_Click);
+            this.btnCardWake.Click += new System.EventHandler(this.btnCardWake_Click);
             // 
             // btnSetPassword
             // 
@@ -470,7 +470,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnSetPassword.Size = new System.Drawing.Size(80, 24);
             this.btnSetPassword.TabIndex = 21;
             this.btnSetPassword.Text = "PWD Setting";
-            this.btnSetPassword.Click += new System.EventHandler(this.button6_Click);
+            this.btnSetPassword.Click += new System.EventHandler(this.btnSetPassword_Click);
             // 
             // btnSendMAC
             // 
@@ -480,7 +480,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnSendMAC.Size = new System.Drawing.Size(80, 23);
             this.btnSendMAC.TabIndex = 22;
             this.btnSendMAC.Text = "MAC Sending ";
-            this.btnSendMAC.Click += new System.EventHandler(this.button7_Click);
+            this.btnSendMAC.Click += new System.EventHandler(this.btnSendMAC_Click);
             // 
             // button8
             // 
@@ -510,7 +510,7 @@ namespace WincePda.EN.RFID_14443B
             this.Controls.Add(this.btnUserRead);
             this.Name = "RFID_14443B";
             this.Text = "RFID_14443B";
-            this.Closed += new System.EventHandler(this.Form1_Closed);
+            this.Closed += new System.EventHandler(this.RFID_14443B_Closed);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.tabPage2.ResumeLayout(false);
@@ -532,7 +532,7 @@ namespace WincePda.EN.RFID_14443B
             RF_ModeSwitch(2);
 
             // Everything except wake is disabled, because every other handler assumes a card has
-            // already answered the reset in button5_Click.
+            // already answered the reset in btnCardWake_Click.
             this.btnUserRead.Enabled =
             this.btnSystemRead.Enabled =
             this.btnUserWrite.Enabled =
@@ -544,7 +544,7 @@ namespace WincePda.EN.RFID_14443B
             this.btnCardWake.Enabled = true;
         }
 
-        private void Form1_Closed(object sender, EventArgs e)
+        private void RFID_14443B_Closed(object sender, EventArgs e)
         {
             // Releases the native reader when the form closes, pairing with the init call in the
             // constructor.
@@ -555,7 +555,7 @@ namespace WincePda.EN.RFID_14443B
         /// Reads from the user zone. It selects the sector, converts the start address into high
         /// and low bytes, reads the requested length and shows the buffer as hex.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnUserRead_Click(object sender, EventArgs e)
         {
             // The write handler hides these length controls, so reading shows them again.
             this.textBox3.Visible =
@@ -655,7 +655,7 @@ namespace WincePda.EN.RFID_14443B
         /// Reads from the system zone. The start address is checked against 256 and the length
         /// against lengthLimit, then the reply is shown as hex, status bytes included.
         /// </summary>
-        private void button2_Click_1(object sender, EventArgs e)
+        private void btnSystemRead_Click(object sender, EventArgs e)
         {
             // Makes visible the user-tab length controls, not the system tab's textBox4.
             this.textBox3.Visible =
@@ -732,7 +732,7 @@ namespace WincePda.EN.RFID_14443B
         /// Resets and wakes the card. Only on success does it enable the card buttons. On failure
         /// they keep their current state.
         /// </summary>
-        private void button5_Click(object sender, EventArgs e)
+        private void btnCardWake_Click(object sender, EventArgs e)
         {
             byte[] pData = new byte[512];//data返回数据,固定能512长度
             if (RF_ISO14443B_cpu_reset(pData) == 0)
@@ -755,7 +755,7 @@ namespace WincePda.EN.RFID_14443B
         }
 
         /// <summary>
-        /// Set to true while the password dialog in button3_Click is open and back to false after
+        /// Set to true while the password dialog in btnUserWrite_Click is open and back to false after
         /// the password is accepted. An early return leaves it true.
         /// </summary>
         public static bool IsOrNoPWD = false;
@@ -765,7 +765,7 @@ namespace WincePda.EN.RFID_14443B
         /// characters and checks it. Only then does it ask for text, which it writes as a fixed
         /// 32-byte block at the start address.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void btnUserWrite_Click(object sender, EventArgs e)
         {
             // Writes always send 32 bytes, so the length input is hidden instead of read.
             this.textBox3.Visible = this.label5.Visible = this.lblLength.Visible = false;
@@ -877,7 +877,7 @@ namespace WincePda.EN.RFID_14443B
         /// <summary>
         /// Only selects the system tab and shows a warning. No native write is made here.
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void btnSystemWrite_Click(object sender, EventArgs e)
         {
             this.textBox3.Visible = this.label5.Visible = this.lblLength.Visible = false;
             this.tabControl1.SelectedIndex = 1;
@@ -890,7 +890,7 @@ namespace WincePda.EN.RFID_14443B
         /// Sets a key. The 16 characters in textBox6 become two 8-byte halves, and the combo
         /// position is mapped to a key index.
         /// </summary>
-        private void button6_Click(object sender, EventArgs e)
+        private void btnSetPassword_Click(object sender, EventArgs e)
         {
             this.tabControl1.SelectedIndex = 2;
             this.textBox1.Text = "The lenght of the password should be 16 bytes!";
@@ -948,7 +948,7 @@ namespace WincePda.EN.RFID_14443B
         /// Sends a MAC. The two characters entered are encoded as two text bytes, not parsed as
         /// hex, so "AB" is sent as {0x41, 0x42}.
         /// </summary>
-        private void button7_Click(object sender, EventArgs e)
+        private void btnSendMAC_Click(object sender, EventArgs e)
         {
             this.textBox1.Text = "Please input the MAC with the length of 2 bytes!";
 

@@ -54,7 +54,7 @@ namespace WincePda.EN.barcode_2D_soft
             this.btnScan.Size = new System.Drawing.Size(99, 36);
             this.btnScan.TabIndex = 1;
             this.btnScan.Text = "扫描";
-            this.btnScan.Click += new System.EventHandler(this.button1_Click);
+            this.btnScan.Click += new System.EventHandler(this.btnScan_Click);
             // 
             // comboBox1
             // 
@@ -81,7 +81,7 @@ namespace WincePda.EN.barcode_2D_soft
             this.chkScan.Size = new System.Drawing.Size(101, 20);
             this.chkScan.TabIndex = 4;
             this.chkScan.Text = "连续扫描";
-            this.chkScan.Click += new System.EventHandler(this.checkBox1_Click);
+            this.chkScan.Click += new System.EventHandler(this.chkScan_Click);
             // 
             // lblCount
             // 
@@ -183,10 +183,10 @@ namespace WincePda.EN.barcode_2D_soft
             this.MinimizeBox = false;
             this.Name = "Barcode2D_softDemo";
             this.Text = "二维软解码测试";
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.Closed += new System.EventHandler(this.Form1_Closed);
+            this.Load += new System.EventHandler(this.Barcode2D_softDemo_Load);
+            this.Closed += new System.EventHandler(this.Barcode2D_softDemo_Closed);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Barcode2D_softDemo_KeyUp);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Barcode2D_softDemo_KeyDown);
             this.ResumeLayout(false);
 
         }

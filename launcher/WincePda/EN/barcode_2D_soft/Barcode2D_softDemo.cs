@@ -23,7 +23,7 @@ namespace WincePda.EN.barcode_2D_soft
                 Enabled2D();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Barcode2D_softDemo_Load(object sender, EventArgs e)
         {
 
             if (!File.Exists(CommonClass.Path))
@@ -63,7 +63,7 @@ namespace WincePda.EN.barcode_2D_soft
             }
         }      
 
-        private void Form1_Closed(object sender, EventArgs e)
+        private void Barcode2D_softDemo_Closed(object sender, EventArgs e)
         {
             if (timerScan.Enabled)
             {
@@ -73,7 +73,7 @@ namespace WincePda.EN.barcode_2D_soft
             Barcode_soft.mode_free();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnScan_Click(object sender, EventArgs e)
         {
             btnScan.Enabled = false;
             txt_barcode.Text = Barcode_soft.scan(comboBox1.SelectedIndex);
@@ -96,7 +96,7 @@ namespace WincePda.EN.barcode_2D_soft
             btnScan.Focus();
         }
 
-        private void checkBox1_Click(object sender, EventArgs e)
+        private void chkScan_Click(object sender, EventArgs e)
         {
             if (this.chkScan.Checked)
             {
@@ -144,13 +144,13 @@ namespace WincePda.EN.barcode_2D_soft
             this.timerScan.Enabled = true;
         }
 
-        private void Form1_KeyDown(object sender, KeyEventArgs e)
+        private void Barcode2D_softDemo_KeyDown(object sender, KeyEventArgs e)
         {
             if (CommonClass.pdaDeviceType == CommonClass.PDADeviceType.C5000)
             {
                 if (e.KeyValue == (int)Keys.Enter && !this.btnScan.Focused)
                 {
-                    this.button1_Click(null, null);
+                    this.btnScan_Click(null, null);
                 }
                 this.btnScan.Focus();
             }
@@ -158,7 +158,7 @@ namespace WincePda.EN.barcode_2D_soft
             {
                 if (e.KeyValue == WincePda.CommonClass.pda_SCAN_KEY)
                 {
-                    this.button1_Click(null, null);
+                    this.btnScan_Click(null, null);
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace WincePda.EN.barcode_2D_soft
             {
                 if (e.KeyValue == WincePda.CommonClass.pda_SCAN_KEY)
                 {
-                    this.button1_Click(null, null);
+                    this.btnScan_Click(null, null);
                 }
             }
         }

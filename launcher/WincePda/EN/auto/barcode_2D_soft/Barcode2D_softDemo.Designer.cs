@@ -214,9 +214,9 @@ namespace WincePda.EN.auto.barcode_2D_soft
             this.MinimizeBox = false;
             this.Name = "Barcode2D_softDemo";
             this.Text = "2D_soft";
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.Closed += new System.EventHandler(this.Form1_Closed);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
+            this.Load += new System.EventHandler(this.Barcode2D_softDemo_Load);
+            this.Closed += new System.EventHandler(this.Barcode2D_softDemo_Closed);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Barcode2D_softDemo_KeyDown);
             this.ResumeLayout(false);
         }
 

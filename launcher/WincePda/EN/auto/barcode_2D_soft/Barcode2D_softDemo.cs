@@ -41,10 +41,10 @@ namespace WincePda.EN.auto.barcode_2D_soft
         auto_baseWebClass WebSetNumber = new auto_baseWebClass();
         /// <summary>
         /// Target number of attempts, compared with labelSum in timerScan_Tick and with
-        /// labelSuccess in Form1_Closed.
+        /// labelSuccess in Barcode2D_softDemo_Closed.
         /// </summary>
         int SetNumber = 0;
-        private void Form1_Load(object sender, EventArgs e)
+        private void Barcode2D_softDemo_Load(object sender, EventArgs e)
         {
             Barcode_soft.mode_init();
             Barcode_soft.Select_ScanMode();
@@ -96,7 +96,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
             }
         }
 
-        private void Form1_Closed(object sender, EventArgs e)
+        private void Barcode2D_softDemo_Closed(object sender, EventArgs e)
         {
             //自动测试，记录日志
             timerScan.Enabled = false;
@@ -242,7 +242,7 @@ namespace WincePda.EN.auto.barcode_2D_soft
                 this.Close();
         }
 
-        private void Form1_KeyDown(object sender, KeyEventArgs e)
+        private void Barcode2D_softDemo_KeyDown(object sender, KeyEventArgs e)
         {
             // label5's text doubles as the on or off state of the timer, so changing that text
             // elsewhere would break the toggle.
