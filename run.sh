@@ -61,6 +61,6 @@ case "${1:-}" in
   ping)
     build; cd / && pda_mono "$repo/Ping/bin/$cfg/net48/Ping.exe" ;;
   pingtest)
-    build; cd / && pda_mono "$repo/007_PingTest/bin/$cfg/net48/PingTest.exe" ;;
+    build; cd / && pda_mono "$repo/PingTest/bin/$cfg/net48/PingTest.exe" ;;
   *) sed -n '2,7p' "$0"; exit 2 ;;
 esac
