@@ -4,8 +4,8 @@
  * action button disabled. Only a successful card wake enables the read, write, password, MAC and
  * debug buttons. Each handler reads its inputs from the tab page it selects, checks them, calls
  * one or more native functions with caller-allocated buffers, and writes the outcome to textBox1.
- * A successful call plays a beep through PlaySound. The field lengthLimit is shared by both start-address
- * boxes and holds the length limit that both read handlers check.
+ * A successful call plays a beep through PlaySound. Each read handler checks the length against the
+ * room after its own start address; the field lengthLimit only feeds the range labels.
  */
 namespace WincePda.EN.RFID_14443B
 {
@@ -58,8 +58,8 @@ namespace WincePda.EN.RFID_14443B
         private Button button8;
         /// <summary>
         /// Longest length allowed for the start address typed most recently, in either the user or
-        /// the system tab. Both TextChanged handlers overwrite it and both read handlers compare
-        /// against it. Until one of those boxes changes it stays 0, so only a length of 0 passes.
+        /// the system tab. Both TextChanged handlers overwrite it and show it in their range label;
+        /// the read handlers work out the limit from their own start address instead.
         /// </summary>
         private int lengthLimit = 0;
 
@@ -653,7 +653,7 @@ namespace WincePda.EN.RFID_14443B
 
         /// <summary>
         /// Reads from the system zone. The start address is checked against 256 and the length
-        /// against lengthLimit, then the reply is shown as hex, status bytes included.
+        /// against the room after it, then the reply is shown as hex, status bytes included.
         /// </summary>
         private void btnSystemRead_Click(object sender, EventArgs e)
         {
