@@ -364,7 +364,7 @@ namespace WincePda.EN.Barcode
         private void Barcode_KeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyValue == (int)Keys.Enter)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (listViewData.Focused)
                 {

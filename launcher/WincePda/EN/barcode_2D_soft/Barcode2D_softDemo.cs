@@ -148,7 +148,7 @@ namespace WincePda.EN.barcode_2D_soft
         {
             if (CommonClass.pdaDeviceType == CommonClass.PDADeviceType.C5000)
             {
-                if (e.KeyValue == (int)Keys.Enter && !this.btnScan.Focused)
+                if (e.KeyCode == Keys.Enter && !this.btnScan.Focused)
                 {
                     this.btnScan_Click(null, null);
                 }
